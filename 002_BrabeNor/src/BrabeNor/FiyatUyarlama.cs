@@ -1,0 +1,42 @@
+using MELVEREX.Model;
+using System;
+using System.Linq;
+using LandeRia.Business.Other;
+using Properties = ZenBarcode.Properties;
+
+namespace BrabeNor
+{
+    public class FiyatUyarlama
+    {
+        public void Client(dynamic kullaniciBilgisi)
+        {
+            try
+            {
+                int CLIENT_SLSMAN_REF = Convert.ToInt32(kullaniciBilgisi.KullaniciBilgileri.CLIENT_SLSMAN_REF);
+                // Defaults to CYPHCODE, so an uyarlama value other than the two checked below
+                // keeps this code.
+                Properties.Settings.Default.client = new BllSlsman().Slsman(CLIENT_SLSMAN_REF).SingleOrDefault().CYPHCODE.ToString();
+                if (Properties.Settings.Default.uyarlama == "CYPHCODE")
+                {
+                    Properties.Settings.Default.client = new BllSlsman().Slsman(CLIENT_SLSMAN_REF).SingleOrDefault().CYPHCODE.ToString();
+                }
+                if (Properties.Settings.Default.uyarlama == "SPECODE")
+                {
+                    Properties.Settings.Default.client = new BllSlsman().Slsman(CLIENT_SLSMAN_REF).SingleOrDefault().SPECODE.ToString();
+                }
+            }
+            catch (Exception a)
+            {
+                string e = a.Message;
+                // Any failure, such as zero or several matching salesperson rows or a null code,
+                // leaves an empty code.
+                Properties.Settings.Default.client = "";
+            }
+            finally
+            {
+                // Runs on success and failure alike, so the stored code is always saved.
+                Properties.Settings.Default.Save();
+            }
+        }
+    }
+}

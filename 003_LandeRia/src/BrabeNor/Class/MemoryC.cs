@@ -1,0 +1,37 @@
+using System;
+using System.Diagnostics;
+
+namespace BrabeNor.Class
+{
+    public class MemoryC
+    {
+        public static void clear()
+        {
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Process procMain = Process.GetCurrentProcess();
+            try
+            {
+                try
+                {
+
+                    procMain.MinWorkingSet = (IntPtr)(procMain.MaxWorkingSet + 1);
+                }
+                catch (Exception ex)
+                {
+
+                    procMain.MinWorkingSet = (IntPtr)300000;
+                }
+            }
+            catch (Exception er)
+            {
+                string s = er.Message;
+                throw new Exception();
+
+            }
+        }
+
+
+    }
+}

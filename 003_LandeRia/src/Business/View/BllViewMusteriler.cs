@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Data.Entity.Migrations;
+using System.Data.SqlClient;
+using System.Linq;
+using MELVEREX;
+using MELVEREX.Model;
+
+namespace LandeRia.Business.View
+{
+   public class BllViewMusteriler : BllBaseAbstract<BRC_001_01_CLCARD>
+    {  
+        public List<BRC_001_01_CLCARD> Musteriler(int sayfadakiverisayisi, int pageindex, long Total ,int customWhereQery)
+        {
+            A_MODEL ls = new A_MODEL(BaseRepository.conStr);            
+            dynamic Bosalt = "";
+            ls.Database.CommandTimeout = 0;
+            var musteri= ls.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
+                       new SqlParameter("@PageSize", sayfadakiverisayisi),
+                       new SqlParameter("@PageIndex", pageindex),
+                       new SqlParameter("@Total", Total),
+                       new SqlParameter("@CustomWhereQuery", Bosalt),
+                       new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_CLCARD")).Distinct().AsParallel().ToList();
+            ls.Database.CommandTimeout = 600;
+            return musteri;
+        }
+        public List<BRC_001_01_CLCARD> TumMusteriler(int customWhereQery)
+        {
+            return GetAll().ToList();
+        }
+        public List<BRC_001_01_CLCARD> MusteriId(List<long> rowid, int customWhereQery)
+        {
+            return GetAll(p => rowid.Contains(p.ROW_ID ?? -1L)).ToList();
+        }
+        public int MusterilerlerCount(int customWhereQery)
+        {
+            var cariler = GetAll().ToList();
+            var sayfaBasiUrunSayisi = cariler.Count();
+
+            return sayfaBasiUrunSayisi;
+        }
+        public List<BRC_001_01_CLCARD> MusteriAra(string aranan)
+        {
+            A_MODEL ls = new A_MODEL(BaseRepository.conStr);
+            ls.Database.CommandTimeout = 0;
+            List<BRC_001_01_CLCARD> siparisList = new List<BRC_001_01_CLCARD>();
+          
+            var arama = ls.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
+            new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_CLCARD"),
+            new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
+            ls.Database.CommandTimeout = 600;
+            return arama;
+        }
+
+        public BRC_001_01_CLCARD EkleGuncelle(BRC_001_01_CLCARD cari)
+        {
+            if (cari.LOGICALREF > 0)
+                Update(cari);
+            else
+            {
+                Add(cari);
+            }
+            return cari;
+        }
+
+        public void Sil(int CariID)
+        {
+            Delete(new BRC_001_01_CLCARD { LOGICALREF = CariID });
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using MELVEREX;
+using MELVEREX.Model;
+using System.Linq;
+
+namespace LandeRia.Business.View
+{
+    public class Bll_LG_001_CAMPAIGN : BllBaseAbstract<LG_001_CAMPAIGN>
+    {
+        public LG_001_CAMPAIGN kampanyalar(int log)
+        {
+            return GetAll(x => x.LOGICALREF == log).AsParallel().FirstOrDefault();
+        }
+        public LG_001_CAMPAIGN EkleGuncelle(dynamic kampanya)
+        {
+            if (kampanya.LOGICALREF > 0) { Update(kampanya); } else { Add(kampanya); }
+            return kampanya;
+        }
+
+    }
+}
