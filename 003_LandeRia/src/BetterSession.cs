@@ -71,7 +71,7 @@ namespace LandeRia
         /// <param name="oValue"></param>
         protected void Add(string key, object oValue)
         {
-            Dictionary.Add(key, oValue);
+            Dictionary[key] = oValue;
         }
 
         protected bool Contains(string key)

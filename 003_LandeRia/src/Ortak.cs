@@ -137,7 +137,7 @@ namespace LandeRia
         /// <Date>15.03.2017 12:52</Date>
         public static DateTime TarihGetir(DateTime tarih)
         {
-            return DateTime.Parse(tarih.ToString(), ProjeKulturu);
+            return DateTime.Parse(tarih.ToString(ProjeKulturu), ProjeKulturu);
         }
 
         /// <summary>

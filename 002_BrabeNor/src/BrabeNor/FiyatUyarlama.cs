@@ -2,9 +2,9 @@ using MELVEREX.Model;
 using System;
 using System.Linq;
 using LandeRia.Business.Other;
-using Properties = ZenBarcode.Properties;
+using Properties = RalleNex.Properties;
 
-namespace BrabeNor
+namespace BrabeNor.Class
 {
     public class FiyatUyarlama
     {
@@ -12,6 +12,8 @@ namespace BrabeNor
         {
             try
             {
+                // KullaniciBilgisi holds the login as JSON text; its members are read once parsed.
+                if (kullaniciBilgisi is string) kullaniciBilgisi = Newtonsoft.Json.JsonConvert.DeserializeObject((string)kullaniciBilgisi);
                 int CLIENT_SLSMAN_REF = Convert.ToInt32(kullaniciBilgisi.KullaniciBilgileri.CLIENT_SLSMAN_REF);
                 // Defaults to CYPHCODE, so an uyarlama value other than the two checked below
                 // keeps this code.

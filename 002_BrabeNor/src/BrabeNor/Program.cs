@@ -6,11 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using MELVEREX;
-using LandeRia.Business.ModulBll;
 using LandeRia.Business.View;
 using BrabeNor.Class;
-using BrabeNor.Forms;
-using ZEN_DAL;
 
 namespace BrabeNor
 {
@@ -30,9 +27,10 @@ namespace BrabeNor
             {
                 DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(new frmSpStart(), typeof(frmSpStart), true, true, false);
                 var s1 = new BllGiris();
-                // Waits at most 40 seconds for the database to open. A timeout returns false and
-                // leads to the retry prompt, while a failed task makes Wait throw instead.
-                if (s1.openDatabaseMetod().Wait(40000))
+                // Waits at most 40 seconds for the database to open. A timeout or a failed opening
+                // leads to the retry prompt.
+                var acilis = s1.openDatabaseMetod().ContinueWith(t => !t.IsFaulted);
+                if (acilis.Wait(40000) && acilis.Result)
                 {
                     // The count includes this process, so more than one means another copy with
                     // the same entry assembly name is already running.

@@ -9,6 +9,7 @@ namespace BrabeNor
     public class Settings
     {
         public static string surumBilgisi = "v.1.0.10";
+        public static RalleNex.Properties.Settings Default => RalleNex.Properties.Settings.Default;
         public void report_DesignerLoaded(object sender, DesignerLoadedEventArgs e)
         {
             e.DesignerHost.LoadComplete += new EventHandler(DesignerHost_LoadComplete);

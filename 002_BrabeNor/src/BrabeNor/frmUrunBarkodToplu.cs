@@ -15,10 +15,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using WebSocketSharp;
 using BrabeNor.Class;
-using BrabeNor.Model;
+using ZenTiger;
 using RalleNex.Properties;
 using LandeRia.Business.View;
-using static DevExpress.XtraGrid.Columns.GridColumnSortInfo;
 
 namespace BrabeNor
 {
@@ -414,7 +413,7 @@ namespace BrabeNor
             List<long> ids = new List<long>();
             foreach (var rowInfo in RefreshHelper.hashSet)
             {
-                ids.Add(rowInfo.Id);
+                ids.Add(Convert.ToInt64(rowInfo.Id));
             }
 
             // Satırların Id'lerini kullanarak ürünleri al
@@ -681,7 +680,8 @@ namespace BrabeNor
 
         private void btnGuncelle_Click(object sender, EventArgs e)
         {
-            string barkod = txtYeniBarkod.Text.Trim();
+            // The placeholder that Leave puts back means no prefix was entered.
+            string barkod = txtYeniBarkod.Text == "Barkodunuzun başlangıç hanesini giriniz..." ? "" : txtYeniBarkod.Text.Trim();
 
             if (barkod.Length <= 0)
             {

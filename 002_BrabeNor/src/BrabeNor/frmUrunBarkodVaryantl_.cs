@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LandeRia.Business.View;
-using BrabeNor.StokEkstre;
+using ZenTiger;
 
 namespace BrabeNor
 {
@@ -50,7 +50,7 @@ namespace BrabeNor
 
             txtYeniBarkod.Enter += (s, e) =>
             {
-                // Enter clears only on an exact match with the placeholder, so the three copies of
+                // Enter clears only on an exact match with the placeholder, so the four copies of
                 // this string must stay identical.
                 if (txtYeniBarkod.Text == "Barkodunuzun başlangıç hanesini giriniz...")
                 {
@@ -363,8 +363,8 @@ namespace BrabeNor
             List<long> listSelect = new List<long>();
             foreach (var selected in RefreshHelper.hashSet)
             {
-                RefreshHelper.RowInfo rowInfo = selected as RefreshHelper.RowInfo;
-                listSelect.Add(rowInfo.Id);
+                RefreshHelper.RowInfo rowInfo = selected;
+                listSelect.Add(Convert.ToInt64(rowInfo.Id));
             }
             // Loads the rows whose Ids are held in the shared selection set.
             List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> item = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().UrunIdBarkod(listSelect, RalleNex.Properties.Settings.Default.client);
@@ -743,7 +743,8 @@ namespace BrabeNor
     
         private void btnGuncelle_Click(object sender, EventArgs e)
         {
-            string yeniBarkod = txtYeniBarkod.Text.Trim();
+            // The placeholder that Leave puts back means no prefix was entered.
+            string yeniBarkod = txtYeniBarkod.Text == "Barkodunuzun başlangıç hanesini giriniz..." ? "" : txtYeniBarkod.Text.Trim();
 
             if (yeniBarkod.Length <= 0)
             {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BrabeNor.Class;
-using BrabeNor.StokEkstre;
 
 namespace BrabeNor
 {

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using MELVEREX.Model;
 using BrabeNor.Class;
+using ZenTiger;
 
 namespace BrabeNor
 {
@@ -418,7 +419,7 @@ namespace BrabeNor
             List<long> list = new List<long>();
             foreach (var item in RefreshHelper.hashSet)
             {
-                list.Add(item.Id);
+                list.Add(Convert.ToInt64(item.Id));
             }
 
 

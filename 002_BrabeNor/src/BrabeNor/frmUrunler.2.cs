@@ -5,18 +5,13 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraLayout.Customization;
-using DevExpress.XtraLayout.Helpers;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraSplashScreen;
 using MELVEREX;
-using MELVEREX.Data;
 using MELVEREX.Model;
-using MELVEREX.Model.MuhasebeModel;
-using MELVEREX.Model.TicariModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -26,6 +21,7 @@ using System.Threading;
 using System.Windows.Forms;
 using RalleNex.Properties;
 using LandeRia;
+using ZenTiger;
 
 namespace BrabeNor
 {
@@ -492,7 +488,7 @@ namespace BrabeNor
         {
             // Lists .repx and .prn files from the Design\Tüp folder under the application
             // directory.
-            var files = BrabeNor.Class.EnumClass.GetFilesByExtensions(new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\\\RalleNex\\\\Design\\\\Tüp"), ".repx", ".prn");
+            var files = BrabeNor.Class.EnumClass.GetFilesByExtensions(Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\\\RalleNex\\\\Design\\\\Tüp"), ".repx", ".prn");
             cbTasarim.DisplayMember = "Name";
             cbTasarim.ValueMember = "FullName";
             cbTasarim.DataSource = files.ToList();
@@ -643,7 +639,7 @@ namespace BrabeNor
                 }
                 // A running load is cancelled and waited on before reloading. A fresh token source
                 // is then created so the new load is not started with an already cancelled token.
-                if (refreshData == true && tasks.Count() > 1)
+                if (refreshData == true && tasks.Count() > 0)
                 {
                     var tempToken = token;
                     tokenSource.Cancel();

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using BrabeNor;
-using ZenBarcode;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.IO;
@@ -17,8 +16,7 @@ using System.Runtime.InteropServices;
 using MELVEREX.Model;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using DevExpress.Utils.Drawing;
-using ZenBarcode.Properties;
+using ZenBarcode = RalleNex;
 
 namespace BrabeNor
 {

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System;
@@ -11,15 +10,10 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using BrabeNor.Class;
 using RalleNex.Class;
-using MELVEREX.Utils;
 using MELVEREX.Model;
 using System.Threading;
-using ZEN_DAL.Context;
 using LandeRia.Business.View;
 using Newtonsoft.Json;
-using ZEN_DAL.Entity;
-using BrabeNor.Raporlar;
-using ZenriRioBll.Utils;
 
 namespace BrabeNor
 {
@@ -130,7 +124,7 @@ namespace BrabeNor
             MemoryC.clear();
             // On the first run the count label keeps the value it already has.
             if (!firstRun)
-                lblKayitSayisi.Text = (getDataList(dataTypeS, "count", all, aktifSayfa, customWhereQuery,customWhere:"").Count.ToString() ?? "0");
+                lblKayitSayisi.Text = (getDataList(dataTypeS, "count", all, aktifSayfa, customWhereQuery,search:"").Count.ToString() ?? "0");
 
             if (modRefreshData)
             {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using DevExpress.Utils;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
@@ -15,21 +14,13 @@ using MELVEREX.Model;
 using Newtonsoft.Json;
 using WebSocketSharp;
 using RalleNex.Class;
-using RalleNex.Enum;
 using RalleNex.Report;
-using RalleNex.Report.MusteriRapor;
 using RalleNex.Report.AltDetay;
-using RalleNex.Report.RtfLabel;
 using LandeRia.Business.View;
-using RalleNex.Forms.PageMode;
-using LandeRia.Business.PageMode;
 using RalleNex.Report.MusteriBarkod;
-using RalleNex.Forms.ReportForm.ReportPageMod;
 using BrabeNor.Class;
 using BrabeNor.Report;
 using rprBarkodVaryant = RalleNex.Report.AltDetay.rprBarkodVaryant;
-using LandeRia.Business.Depo;
-using RalleNex.Forms.PageMode.Custom;
 
 namespace BrabeNor
 {

@@ -11,18 +11,13 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.ImageGallery;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.UI;
 using MELVEREX.Model;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using LandeRia.Business.Reports;
 using WebSocketSharp;
 using LandeRia.Business.View;
-using LandeRia.Business.Model;
 using System.Collections;
 
 namespace BrabeNor
@@ -129,6 +124,7 @@ namespace BrabeNor
             // Paths are relative to the working directory. The per-type flag records that a saved
             // design exists. A type with no case below still writes both files, but no flag is
             // set.
+            Directory.CreateDirectory("Data");
             gridView1.SaveLayoutToXml("Data\\" + saveLayoutData);
             SaveColumnCaptionsToXml("Data\\" + saveCaptionData);
 
@@ -207,7 +203,7 @@ namespace BrabeNor
             try
             {
                 tokenSource.Cancel();
-                helper.temizle(dataTypeS);
+                helper.temizle(dataTypeS, true);
                 Dispose();
                 Close();
             }
@@ -222,7 +218,7 @@ namespace BrabeNor
         public void Dosyalar()
         {
             IEnumerable<FileInfo> files = BrabeNor.Class.EnumClass
-                .GetFilesByExtensions(new DirectoryInfo(folderPath), ".repx", ".prn");
+                .GetFilesByExtensions(Directory.CreateDirectory(folderPath), ".repx", ".prn");
             cbTasarim.DisplayMember = "Name";
             cbTasarim.ValueMember = "FullName";
             cbTasarim.DataSource = files.ToList();
@@ -464,7 +460,7 @@ namespace BrabeNor
             }
             // Printed rows are dropped from the shared selection, and the label shows what is left
             // for this type.
-            helper.temizle(dataTypeS);
+            helper.temizle(dataTypeS, true);
             gridView1.ClearSelection();
             lblSecilenKayıt.Text = RefreshHelper.hashSet.Where(x => x.type == dataTypeS).ToList().Count().ToString();
         }

@@ -1,7 +1,6 @@
 using DevExpress.XtraGrid.Columns;
 
 
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace BrabeNor.Class

@@ -26,8 +26,8 @@ namespace BrabeNor.Class
             }
             catch (Exception er)
             {
+                // Where the working set cannot be set (Mono on Linux), the trim is skipped.
                 string s = er.Message;
-                throw new Exception();
 
             }
         }

@@ -1,5 +1,6 @@
 using MELVEREX;
 using MELVEREX.Model;
+using static MELVEREX.BaseRepository;
 using Newtonsoft.Json;
 using System;
 using System.IO;

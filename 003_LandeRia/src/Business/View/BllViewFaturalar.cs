@@ -1,5 +1,4 @@
 using MELVEREX.Model;
-using MELVEREX.Model.Exclude;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.SqlClient;

@@ -1,5 +1,6 @@
 using MELVEREX;
 using MELVEREX.Model;
+using static MELVEREX.BaseRepository;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
