@@ -40,6 +40,8 @@ namespace MELVEREX.Model
         public string BARCODE { get; set; }
         public double? AMOUNT { get; set; }
         public double? PRICE { get; set; }
+        [StringLength(6)]
+        public string CURCODE { get; set; }
         [StringLength(17)]
         public string FICHENO { get; set; }
         [StringLength(17)]

@@ -417,7 +417,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 MessageBox.Show(ex.Message, sutun.Caption);
                 return;
             }
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(satir, sutun, deger));
+            // Reported once the table has finished its edit, so a handler may rebind the grid.
+            GridControl.BeginInvoke(new Action(() => CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(satir, sutun, deger))));
         }
 
         #endregion

@@ -96,6 +96,11 @@ namespace BrabeNor
                 // shows the column again.
                 DefaultLayout();
                 HideColumns();
+                // Only the price cell can be edited; gridView1_CellValueChanged saves it.
+                foreach (DevExpress.XtraGrid.Columns.GridColumn column in gridView1.Columns)
+                {
+                    column.OptionsColumn.ReadOnly = column.FieldName != "PRICE";
+                }
 
                 txtYeniFiyat.Enabled = false;
                 txtYuzde.Enabled = false;

@@ -214,13 +214,14 @@ namespace BrabeNor
         }
 
         /// <summary>
-        /// Delete or Backspace drops the chosen design, so the built-in label is printed again.
+        /// Delete or Backspace drops the chosen design, so the built-in label is printed again; the
+        /// list is read anew with nothing chosen.
         /// </summary>
         private void cbTasarim_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
             {
-                cbTasarim.SelectedItem = null;
+                Dosyalar();
                 e.Handled = true;
             }
         }
@@ -232,6 +233,10 @@ namespace BrabeNor
             splashScreenManager1.CloseWaitForm();
         }
 
+        /// <summary>
+        /// Reloads the list like F5. Cylinder cards changed without the automatic reload are shown
+        /// as they are now, so the title's pending count is dropped.
+        /// </summary>
         private void btnYenile_Click(object sender, EventArgs e)
         {
             tokenSource.Cancel();
@@ -240,6 +245,12 @@ namespace BrabeNor
             tokenSource.Dispose();
             tokenSource = new CancellationTokenSource();
             reloadData(true, false);
+            if (updatedData.Count > 0)
+            {
+                Text = labelControl1.Text;
+                hashSet.Clear();
+                updatedData.Clear();
+            }
         }
 
         #region winspool

@@ -620,6 +620,9 @@ namespace BrabeNor
                         Sayfalar.Size = new Size(623, 55);
                         // Dock Fill overrides the Location and Size set above once layout runs.
                         Sayfalar.Dock = DockStyle.Fill;
+                        // Brought to the front so it is docked last and fills only the space
+                        // the side groups leave.
+                        Sayfalar.BringToFront();
                         btnSayfaGizle.Visible = false;
                         groupData.Visible = false;
                         countHideSayfa = false;                        

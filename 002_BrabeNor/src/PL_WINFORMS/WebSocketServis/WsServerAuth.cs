@@ -64,7 +64,7 @@ namespace PL_WINFORMS.WebSocketServis
                         {
                             Directory.CreateDirectory(dizin);
                         }
-                        System.IO.File.AppendAllText($"{dizin}\\\\{DateTime.Now.ToShortDateString().ToString()}_logs.txt", $"[{DateTime.Now.ToString()}] -> Yazdırılacak veri yok \n");
+                        System.IO.File.AppendAllText($"{dizin}\\\\{DateTime.Now.ToString("dd.MM.yyyy")}_logs.txt", $"[{DateTime.Now.ToString()}] -> Yazdırılacak veri yok \n");
                     }
                 }
                 catch (Exception ex)
@@ -76,7 +76,7 @@ namespace PL_WINFORMS.WebSocketServis
                     {
                         Directory.CreateDirectory(dizin);
                     }
-                    System.IO.File.AppendAllText($"{dizin}\\\\{DateTime.Now.ToShortDateString().ToString()}_logs.txt", $"[{DateTime.Now.ToString()}] -> Bir hata ile karşılaşıldı... \n {ex.ToString()}  \n");
+                    System.IO.File.AppendAllText($"{dizin}\\\\{DateTime.Now.ToString("dd.MM.yyyy")}_logs.txt", $"[{DateTime.Now.ToString()}] -> Bir hata ile karşılaşıldı... \n {ex.ToString()}  \n");
                 }
             }
 
