@@ -253,6 +253,19 @@ namespace BrabeNor
             }
         }
 
+        /// <summary>
+        /// Enter applies and saves the page size like the page limit box does; the pages already
+        /// loaded were cut to the old size, so the list is then loaded again.
+        /// </summary>
+        private void txtVerisayisi_KeyDown(object sender, KeyEventArgs e)
+        {
+            txtSayfaLimit_KeyDown(sender, e);
+            if (e.KeyData == Keys.Return && PageSize > 0)
+            {
+                btnYenile_Click(sender, e);
+            }
+        }
+
         #region winspool
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
         public class DOCINFOA

@@ -284,7 +284,7 @@ namespace BrabeNor
                             // patterns is handled by miktarParametre instead of a single report.
                             if (!string.IsNullOrEmpty(txtParam.Text) && param != "000/000" && txtParam.Text != "000-000")
                             {
-                                miktarParametre(param, listData);
+                                miktarParametre(param, data);
                             }
                             else
                             {
