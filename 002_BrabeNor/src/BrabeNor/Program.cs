@@ -29,7 +29,7 @@ namespace BrabeNor
                 var s1 = new BllGiris();
                 // Waits at most 40 seconds for the database to open. A timeout or a failed opening
                 // leads to the retry prompt.
-                var acilis = s1.openDatabaseMetod().ContinueWith(t => !t.IsFaulted);
+                var acilis = s1.openDatabaseMetod().ContinueWith(t => !t.IsFaulted && t.Result);
                 if (acilis.Wait(40000) && acilis.Result)
                 {
                     // The count includes this process, so more than one means another copy with

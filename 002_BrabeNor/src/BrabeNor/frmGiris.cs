@@ -68,8 +68,6 @@ namespace BrabeNor
                 return;
             }
             kullanici = giris;
-            // The user is kept without the password.
-            giris.KullaniciBilgileri.SLS_PASSWORD = null;
             Settings.Default.KullaniciBilgisi = JsonConvert.SerializeObject(giris);
             uyarlamaKaydet();
             grpGiris.Visible = false;
