@@ -40,11 +40,11 @@ namespace RalleNex.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
-        /// <summary>Makes and shows a window on the UI thread and lets the work its Load queues run.</summary>
-        public static T Ac<T>(Func<T> yeni) where T : Form
+        /// <summary>Makes and shows a window on the UI thread and lets the work its Load queues run for bekle ms.</summary>
+        public static T Ac<T>(Func<T> yeni, int bekle = 300) where T : Form
         {
             T form = Ui.Run(() => { T f = yeni(); f.Show(); return f; });
-            Ui.Pump(300);
+            Ui.Pump(bekle);
             return form;
         }
 

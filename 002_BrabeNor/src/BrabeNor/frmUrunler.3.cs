@@ -241,8 +241,8 @@ namespace BrabeNor
 
             IntPtr pBytes;
             Int32 dwCount;
-            // How many characters are in the string?
-            dwCount = szString.Length;
+            // How many bytes the string takes as ANSI text?
+            dwCount = Encoding.Default.GetByteCount(szString);
             // Assume that the printer is expecting ANSI text, and then convert
             // the string to ANSI text.
             pBytes = Marshal.StringToCoTaskMemAnsi(szString);

@@ -264,7 +264,7 @@ namespace BrabeNor
                 // The extension is the text after the first dot. A design name with more than one
                 // dot therefore matches neither "repx" nor "prn", and printing falls to the
                 // design-check message.
-                fileExtension = cbTasarim.SelectedItem.ToString().Split('.')[1];
+                fileExtension = ((FileInfo)cbTasarim.SelectedItem).Name.Split('.')[1];
             }
             else
             {
@@ -364,7 +364,7 @@ namespace BrabeNor
 
             if (cbTasarim.SelectedValue != null)
             {
-                fileExtension = cbTasarim.SelectedItem.ToString().Split('.')[1];
+                fileExtension = ((FileInfo)cbTasarim.SelectedItem).Name.Split('.')[1];
             }
             else
             {
@@ -480,9 +480,9 @@ namespace BrabeNor
             {
                 for (int i = 0; i < miktar; i++)
                 {
-                    // The design path must contain a dot. Otherwise Split(...)[1] throws and only
-                    // the log records it.
-                    if (gelenTasarim.Split('.')[1] == "repx")
+                    // No design prints the built-in cylinder label; otherwise the extension is
+                    // the text after the first dot of the file name.
+                    if (gelenTasarim == "" || Path.GetFileName(gelenTasarim).Split('.')[1] == "repx")
                     {
                         
                         XtraReport xtraReport = gelenTasarim == ""
@@ -494,7 +494,7 @@ namespace BrabeNor
                     }
                     else
                     {
-                        if (gelenTasarim.Split('.')[1] == "prn")
+                        if (Path.GetFileName(gelenTasarim).Split('.')[1] == "prn")
                         {
                             foreach (var item2 in tupListesi)
                             {
