@@ -36,6 +36,7 @@ namespace RalleNex.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Dispose();
             string line;
             while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
             Assert.NotNull(line);
@@ -54,6 +55,7 @@ namespace RalleNex.Tests
         public void Dispose()
         {
             if (!server.HasExited) server.Kill();
+            server.WaitForExit();
             File.Delete(dbFile);
         }
     }
