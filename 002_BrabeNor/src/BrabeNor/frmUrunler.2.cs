@@ -409,7 +409,7 @@ namespace BrabeNor
                     rpr.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                     Parametre(rpr, i, sabit);
                     rpr.DataSource = source;
-                    rpr.Print();
+                    rpr.Print(strDefaultPrinter);
                 }
             }
         }

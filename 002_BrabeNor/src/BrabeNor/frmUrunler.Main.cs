@@ -157,6 +157,10 @@ namespace BrabeNor
             }
             else
             {
+                // A refresh (the header box, a page shown again) reports the page's ticks anew, so
+                // the shown rows are dropped first and only the ticked ones are saved again.
+                if (e.Action == CollectionChangeAction.Refresh)
+                    RefreshHelper.hashSet.RemoveWhere(x => x.type == dataTypeS && Enumerable.Range(0, gridView1.RowCount).Any(i => Equals(gridView1.GetRowCellValue(i, "ROW_ID"), x.Id)));
                 helper.SaveSelectionViewInfo(CollectionChangeAction.Add, e.ControllerRow, dataTypeS);
                 var fazlalar = RefreshHelper.hashSet.Where(x => x.type == dataTypeS).GroupBy(x => x.Id).SelectMany(g => g.Skip(1)).ToList();
                 foreach (var fazla in fazlalar)

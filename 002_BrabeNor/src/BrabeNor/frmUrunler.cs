@@ -291,7 +291,7 @@ namespace BrabeNor
                                 XtraReport gelenTasarim = XtraReport.FromFile(cbTasarim.SelectedValue.ToString(), true);
                                 gelenTasarim.DataSource = data;
                                 gelenTasarim.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
-                                gelenTasarim.Print("");
+                                gelenTasarim.Print(this.strDefaultPrinter);
                             }
                         }
                         else
@@ -299,7 +299,7 @@ namespace BrabeNor
                             XtraReport gelenTasarim = XtraReport.FromFile(cbTasarim.SelectedValue.ToString(), true);
                             gelenTasarim.DataSource = data;
                             gelenTasarim.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
-                            gelenTasarim.Print("");
+                            gelenTasarim.Print(this.strDefaultPrinter);
                         }
                         check = true;
                     }
