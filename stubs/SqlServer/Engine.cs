@@ -33,10 +33,9 @@ namespace SqlServerStandIn
                 var cmd = c.CreateCommand();
                 cmd.CommandText = "SELECT count(*) FROM sqlite_master WHERE name NOT LIKE '~_~_%' ESCAPE '~'";
                 empty = (long)cmd.ExecuteScalar() == 0;
-                // Procedures and views are kept as their T-SQL text; view columns keep the T-SQL type of their expression.
+                // Procedures are kept as their T-SQL text; view columns keep the T-SQL type of their expression.
                 cmd.CommandText = "PRAGMA journal_mode=WAL;" +
                     "CREATE TABLE IF NOT EXISTS __procedures(name TEXT PRIMARY KEY COLLATE NOCASE, body TEXT NOT NULL);" +
-                    "CREATE TABLE IF NOT EXISTS __views(name TEXT PRIMARY KEY COLLATE NOCASE, body TEXT NOT NULL);" +
                     "CREATE TABLE IF NOT EXISTS __viewcols(vname TEXT COLLATE NOCASE, cname TEXT COLLATE NOCASE, ctype TEXT, PRIMARY KEY(vname, cname));";
                 cmd.ExecuteNonQuery();
             }
@@ -88,19 +87,13 @@ namespace SqlServerStandIn
         internal long RowCount;
         internal long? Identity;
         internal int TranCount;
-        internal bool NoCount;
 
         const string InformationSchema =
             "CREATE TEMP VIEW IF NOT EXISTS INFORMATION_SCHEMA_COLUMNS AS SELECT 'dbo' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, CAST(tn AS TEXT) AS TABLE_NAME, CAST(cn AS TEXT) AS COLUMN_NAME, cid + 1 AS ORDINAL_POSITION," +
             " CASE WHEN t = 'integer' THEN 'int' ELSE t END AS DATA_TYPE, CASE nn WHEN 0 THEN 'YES' ELSE 'NO' END AS IS_NULLABLE FROM (SELECT tn, cn, cid, nn," +
             " lower(CASE WHEN instr(ty, '(') > 0 THEN substr(ty, 1, instr(ty, '(') - 1) ELSE ty END) AS t FROM (SELECT m.name AS tn, p.name AS cn, p.cid AS cid, p.\"notnull\" AS nn," +
             " coalesce(v.ctype, nullif(p.type, '')) AS ty FROM main.sqlite_master m JOIN pragma_table_info(m.name) p LEFT JOIN main.__viewcols v ON v.vname = m.name AND v.cname = p.name" +
-            " WHERE m.type IN ('table', 'view') AND m.name NOT LIKE 'sqlite~_%' ESCAPE '~' AND m.name NOT LIKE '~_~_%' ESCAPE '~'));" +
-            "CREATE TEMP VIEW IF NOT EXISTS INFORMATION_SCHEMA_TABLES AS SELECT 'dbo' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, name AS TABLE_NAME," +
-            " CASE type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE FROM main.sqlite_master" +
-            " WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite~_%' ESCAPE '~' AND name NOT LIKE '~_~_%' ESCAPE '~';" +
-            "CREATE TEMP VIEW IF NOT EXISTS INFORMATION_SCHEMA_VIEWS AS SELECT TABLE_CATALOG, TABLE_SCHEMA, TABLE_NAME FROM INFORMATION_SCHEMA_TABLES WHERE TABLE_TYPE = 'VIEW';" +
-            "CREATE TEMP VIEW IF NOT EXISTS INFORMATION_SCHEMA_ROUTINES AS SELECT 'dbo' AS ROUTINE_CATALOG, 'dbo' AS ROUTINE_SCHEMA, name AS ROUTINE_NAME, 'PROCEDURE' AS ROUTINE_TYPE FROM main.__procedures;";
+            " WHERE m.type IN ('table', 'view') AND m.name NOT LIKE 'sqlite~_%' ESCAPE '~' AND m.name NOT LIKE '~_~_%' ESCAPE '~'));";
 
         public Session(Engine engine, string connectionString)
         {
@@ -247,17 +240,11 @@ namespace SqlServerStandIn
             if (m.StartsWith("no such column: ")) return new SqlServerException(207, $"Invalid column name '{Tail("no such column: ").Split('.').Last()}'.");
             if (m.StartsWith("no such function: ")) return new SqlServerException(195, $"'{Tail("no such function: ")}' is not a recognized built-in function name.");
             if (m.StartsWith("no such view: ")) return new SqlServerException(3701, $"Cannot drop the view '{Tail("no such view: ")}', because it does not exist or you do not have permission.");
-            if (m.StartsWith("unknown database ")) return new SqlServerException(208, $"Invalid object name '{Tail("unknown database ")}'.");
             if (m.Contains("already exists")) return new SqlServerException(2714, $"There is already an object named '{m.Split(' ')[1].Trim('"')}' in the database.");
             if (m.StartsWith("ambiguous column name: ")) return new SqlServerException(209, $"Ambiguous column name '{Tail("ambiguous column name: ")}'.");
             if (m == "datatype mismatch") return new SqlServerException(245, "Conversion failed: " + m);
             if (m.StartsWith("UNIQUE constraint failed") || m.StartsWith("PRIMARY KEY constraint failed"))
                 return new SqlServerException(2627, $"Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key ({Tail("failed:")}).");
-            if (m.StartsWith("NOT NULL constraint failed: "))
-            {
-                var parts = Tail("failed: ").Split('.');
-                return new SqlServerException(515, $"Cannot insert the value NULL into column '{parts.Last()}', table '{parts.First()}'; column does not allow nulls. INSERT fails.");
-            }
             if (m.Contains("syntax error")) return new SqlServerException(102, "Incorrect syntax: " + m);
             return new SqlServerException(50000, m);
         }
@@ -266,7 +253,7 @@ namespace SqlServerStandIn
         internal StatementResult ToResult(RawResult r, List<(string Name, SqlType? Type)> outputs)
         {
             int n = r.Names.Length;
-            var res = new StatementResult { Columns = new List<ColumnInfo>(), RowCount = r.Rows.Count, HasRowCount = !NoCount };
+            var res = new StatementResult { Columns = new List<ColumnInfo>(), RowCount = r.Rows.Count, HasRowCount = true };
             var types = new SqlType[n];
             for (int c = 0; c < n; c++)
             {

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server (not the real product): the T-SQL statements the engine runs itself —
-// variables, SET, IF/WHILE, BEGIN/END, TRY/CATCH, EXEC of procedures and strings, sp_executesql,
-// RETURN, transactions and the DDL (procedures, views, tables); queries and DML go on to SQLite.
+// variables, SET, IF, BEGIN/END, EXEC of procedures and strings, sp_executesql, RETURN and the DDL
+// (procedures, views, tables); queries and DML go on to SQLite.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,9 +21,7 @@ namespace SqlServerStandIn
         public readonly Dictionary<string, Var> Vars = new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase);
         public BatchResult Result;
         public int? ReturnValue;
-        public bool Returned, Breaking, Continuing;
-        public SqlServerException Caught;
-        public bool Stopped => Returned || Breaking || Continuing;
+        public bool Returned;
     }
 
     /// <summary>An argument of a procedure call (Name null when positional).</summary>
@@ -31,7 +29,7 @@ namespace SqlServerStandIn
     {
         public string Name;
         public object Value;
-        public bool Output, Missing;
+        public bool Output;
         public string Param;
     }
 
@@ -60,7 +58,7 @@ namespace SqlServerStandIn
             foreach (var st in statements)
             {
                 Run(st, f);
-                if (f.Stopped) return;
+                if (f.Returned) return;
             }
         }
 
@@ -80,82 +78,29 @@ namespace SqlServerStandIn
                 case SetVariableStatement sv:
                 {
                     var v = GetVar(f, sv.Variable.Name);
-                    v.Value = Types.Coerce(Assign(v.Value, sv.AssignmentKind, Eval(sv.Expression, f)), v.Type);
+                    v.Value = Types.Coerce(Eval(sv.Expression, f), v.Type);
                     break;
                 }
-                case PredicateSetStatement ps:
-                    if (ps.Options.HasFlag(SetOptions.NoCount)) NoCount = ps.IsOn;
-                    break;
-                case SetOnOffStatement _: case SetTransactionIsolationLevelStatement _: case SetCommandStatement _:
-                case SetRowCountStatement _: case UseStatement _: case PrintStatement _:
-                    break; // session options and messages the stand-in has no use for
                 case IfStatement i:
                     if (Condition(i.Predicate, f)) Run(i.ThenStatement, f);
                     else if (i.ElseStatement != null) Run(i.ElseStatement, f);
                     break;
-                case WhileStatement w:
-                    while (Condition(w.Predicate, f))
-                    {
-                        Run(w.Statement, f);
-                        f.Continuing = false;
-                        if (f.Breaking) { f.Breaking = false; break; }
-                        if (f.Returned) break;
-                    }
-                    break;
-                case BreakStatement _: f.Breaking = true; break;
-                case ContinueStatement _: f.Continuing = true; break;
                 case BeginEndBlockStatement b: RunList(b.StatementList.Statements, f); break;
-                case TryCatchStatement t:
-                    try { RunList(t.TryStatements.Statements, f); }
-                    catch (SqlServerException e) { f.Caught = e; RunList(t.CatchStatements.Statements, f); }
-                    break;
                 case ReturnStatement r:
                     f.ReturnValue = r.Expression == null ? 0 : (int)((long?)Types.Coerce(Eval(r.Expression, f), SqlType.Int) ?? 0);
                     f.Returned = true;
                     break;
-                case RaiseErrorStatement re:
-                {
-                    var severity = (long)Types.Coerce(Eval(re.SecondParameter, f), SqlType.Int);
-                    string message = Convert.ToString(Eval(re.FirstParameter, f));
-                    foreach (var p in re.OptionalParameters)
-                    {
-                        int at = message.IndexOf('%');
-                        if (at >= 0 && at + 1 < message.Length) message = message.Substring(0, at) + Convert.ToString(Eval(p, f)) + message.Substring(at + 2);
-                    }
-                    if (severity > 10) throw new SqlServerException(50000, message);
-                    break;
-                }
-                case ThrowStatement th:
-                    if (th.ErrorNumber == null) throw f.Caught ?? new SqlServerException(10704, "To rethrow an error, a THROW statement must be used inside a CATCH block.");
-                    throw new SqlServerException((int)(long)Types.Coerce(Eval(th.ErrorNumber, f), SqlType.Int), Convert.ToString(Eval(th.Message, f)));
                 case ExecuteStatement e: RunExecute(e.ExecuteSpecification, f); break;
                 case ProcedureStatementBody p: SaveProcedure(p); break;
                 case ViewStatementBody v: CreateView(v, f); break;
                 case CreateTableStatement c: Ddl(new SqlWriter(this, f).CreateTable(c)); break;
-                case CreateIndexStatement ci: Ddl(new SqlWriter(this, f).CreateIndex(ci)); break;
                 case DropObjectsStatement d: Drop(d); break;
-                case TruncateTableStatement tt: Ddl("DELETE FROM " + new SqlWriter(this, f).X(tt.TableName)); break;
-                case BeginTransactionStatement _: BeginTransaction(); break;
-                case CommitTransactionStatement _: CommitTransaction(); break;
-                case RollbackTransactionStatement _: RollbackTransaction(); break;
                 default: throw new SqlServerException(50000, $"The SQL Server stand-in does not support {st.GetType().Name}.");
             }
         }
 
         internal Var GetVar(Frame f, string name) =>
             f.Vars.TryGetValue(name, out var v) ? v : throw new SqlServerException(137, $"Must declare the scalar variable \"{name}\".");
-
-        static object Assign(object old, AssignmentKind kind, object value)
-        {
-            if (kind == AssignmentKind.Equals) return value;
-            if (old == null || value == null) return null;
-            if (kind == AssignmentKind.AddEquals) return Types.Add(old, value);
-            double a = Convert.ToDouble(old), b = Convert.ToDouble(value);
-            double r = kind == AssignmentKind.SubtractEquals ? a - b : kind == AssignmentKind.MultiplyEquals ? a * b
-                : kind == AssignmentKind.DivideEquals ? a / b : kind == AssignmentKind.ModEquals ? a % b
-                : throw new SqlServerException(50000, $"The SQL Server stand-in does not support the assignment {kind}.");
-            return old is long && value is long && kind != AssignmentKind.DivideEquals ? (object)(long)r : old is long && value is long ? (long)Math.Truncate(r) : (object)r;
-        }
 
         /// <summary>The value of a scalar expression (literals and variables directly, the rest through SQLite).</summary>
         internal object Eval(ScalarExpression e, Frame f)
@@ -193,42 +138,20 @@ namespace SqlServerStandIn
             f.Result.Statements.Add(ToResult(raw, w.Outputs(s.QueryExpression)));
         }
 
-        /// <summary>SELECT @v = … : the last row's values go to the variables. When an expression reads a variable
-        /// that the statement assigns (SELECT @s = @s + x FROM …), the rows are taken one at a time.</summary>
+        /// <summary>SELECT @v = … : the last row's values go to the variables.</summary>
         void AssignSelect(SelectStatement s, QuerySpecification q, Frame f)
         {
             var sets = q.SelectElements.Cast<SelectSetVariable>().ToList();
-            var assigned = new HashSet<string>(sets.Select(x => x.Variable.Name), StringComparer.OrdinalIgnoreCase);
-            bool accumulates = sets.Any(x => Descendants(x.Expression).OfType<VariableReference>().Any(v => assigned.Contains(v.Name)));
             var w = new SqlWriter(this, f);
-            string sql = w.Select(s);
-            var raw = RunSql(sql, w.Args);
+            var raw = RunSql(w.Select(s), w.Args);
             RowCount = raw.Rows.Count;
-            if (!accumulates)
-            {
-                if (raw.Rows.Count > 0) AssignRow(sets, raw.Rows[raw.Rows.Count - 1], f);
-                return;
-            }
-            for (int row = 0; row < raw.Rows.Count; row++)
-            {
-                w = new SqlWriter(this, f);
-                var one = RunSql($"SELECT * FROM ({w.Select(s)}) LIMIT 1 OFFSET {row}", w.Args);
-                if (one.Rows.Count == 0) break;
-                AssignRow(sets, one.Rows[0], f);
-            }
-        }
-
-        void AssignRow(List<SelectSetVariable> sets, object[] row, Frame f)
-        {
+            if (raw.Rows.Count == 0) return;
             for (int c = 0; c < sets.Count; c++)
             {
                 var v = GetVar(f, sets[c].Variable.Name);
-                v.Value = Types.Coerce(Assign(v.Value, sets[c].AssignmentKind, row[c]), v.Type);
+                v.Value = Types.Coerce(raw.Rows[raw.Rows.Count - 1][c], v.Type);
             }
         }
-
-        static IEnumerable<TSqlFragment> Descendants(TSqlFragment f) =>
-            SqlWriter.Children(f).SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         void RunDml(TSqlStatement st, Frame f)
         {
@@ -238,44 +161,24 @@ namespace SqlServerStandIn
             var raw = RunSql(sql, w.Args);
             RowCount = raw.Changes;
             if (st is InsertStatement && raw.Changes > 0) Identity = SQLitePCL.raw.sqlite3_last_insert_rowid(db);
-            f.Result.Statements.Add(new StatementResult { RowCount = raw.Changes, HasRowCount = !NoCount });
+            f.Result.Statements.Add(new StatementResult { RowCount = raw.Changes, HasRowCount = true });
         }
 
         void RunExecute(ExecuteSpecification spec, Frame f)
         {
-            int status;
             switch (spec.ExecutableEntity)
             {
                 case ExecutableStringList list:
                     // EXEC(N'…' + @x): a batch of its own that shares no variables with the caller.
-                    var inner = new Frame { Result = f.Result };
-                    RunText(string.Concat(list.Strings.Select(x => Convert.ToString(Eval(x, f)))), inner, false);
-                    status = inner.ReturnValue ?? 0;
+                    RunText(string.Concat(list.Strings.Select(x => Convert.ToString(Eval(x, f)))), new Frame { Result = f.Result }, false);
                     break;
                 case ExecutableProcedureReference pr:
-                {
-                    string name = pr.ProcedureReference.ProcedureVariable != null
-                        ? Convert.ToString(GetVar(f, pr.ProcedureReference.ProcedureVariable.Name).Value).Split('.').Last().Trim('[', ']')
-                        : pr.ProcedureReference.ProcedureReference.Name.BaseIdentifier.Value;
-                    var args = pr.Parameters.Select(p => new Arg
-                    {
-                        Name = p.Variable?.Name,
-                        Missing = p.ParameterValue is DefaultLiteral,
-                        Value = p.ParameterValue is DefaultLiteral ? null : Eval(p.ParameterValue, f),
-                        Output = p.IsOutput && p.ParameterValue is VariableReference
-                    }).ToList();
-                    status = name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) ? ExecuteSqlProc(args, f.Result) : CallProcedure(name, args, f.Result);
-                    for (int i = 0; i < args.Count; i++)
-                        if (args[i].Output)
-                        {
-                            var v = GetVar(f, ((VariableReference)pr.Parameters[i].ParameterValue).Name);
-                            v.Value = Types.Coerce(args[i].Value, v.Type);
-                        }
+                    string name = pr.ProcedureReference.ProcedureReference.Name.BaseIdentifier.Value;
+                    var args = pr.Parameters.Select(p => new Arg { Name = p.Variable?.Name, Value = Eval(p.ParameterValue, f) }).ToList();
+                    if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase)) ExecuteSqlProc(args, f.Result); else CallProcedure(name, args, f.Result);
                     break;
-                }
                 default: throw new SqlServerException(50000, "The SQL Server stand-in does not support this EXEC form.");
             }
-            if (spec.Variable != null) GetVar(f, spec.Variable.Name).Value = (long)status;
         }
 
         /// <summary>Binds the arguments to the parameters (named, positional, defaults) in a new frame.</summary>
@@ -293,7 +196,7 @@ namespace SqlServerStandIn
                 var a = i < positional ? args[i] : args.FirstOrDefault(x => name.Equals(x.Name, StringComparison.OrdinalIgnoreCase));
                 var type = Types.Map(ps[i].DataType.Name.BaseIdentifier.Value);
                 object value;
-                if (a != null && !a.Missing) value = a.Value;
+                if (a != null) value = a.Value;
                 else if (ps[i].Value != null) value = Eval(ps[i].Value, f);
                 else throw new SqlServerException(201, $"Procedure or function '{proc}' expects parameter '{name}', which was not supplied.");
                 if (a != null) a.Param = name;
@@ -311,9 +214,7 @@ namespace SqlServerStandIn
         {
             var proc = LoadProcedure(name) ?? throw new SqlServerException(2812, $"Could not find stored procedure '{name}'.");
             var f = Bind(name, proc.Parameters, args, result);
-            bool noCount = NoCount;
-            try { RunList(proc.StatementList.Statements, f); }
-            finally { NoCount = noCount; }
+            RunList(proc.StatementList.Statements, f);
             CopyOutputs(f, args);
             return f.ReturnValue ?? 0;
         }
@@ -347,9 +248,8 @@ namespace SqlServerStandIn
         {
             string name = p.ProcedureReference.Name.BaseIdentifier.Value;
             bool exists = RunSql("SELECT 1 FROM __procedures WHERE name = ?1", new List<object> { name }).Rows.Count > 0;
-            if (p is CreateProcedureStatement && exists) throw new SqlServerException(2714, $"There is already an object named '{name}' in the database.");
-            if (p is AlterProcedureStatement && !exists) throw new SqlServerException(208, $"Invalid object name '{name}'.");
-            RunSql("INSERT OR REPLACE INTO __procedures(name, body) VALUES (?1, ?2)", new List<object> { name, Text(p) });
+            if (exists) throw new SqlServerException(2714, $"There is already an object named '{name}' in the database.");
+            RunSql("INSERT INTO __procedures(name, body) VALUES (?1, ?2)", new List<object> { name, Text(p) });
             Engine.SchemaChanged();
         }
 
@@ -360,13 +260,10 @@ namespace SqlServerStandIn
         void CreateView(ViewStatementBody v, Frame f)
         {
             string name = v.SchemaObjectName.BaseIdentifier.Value;
-            if (!(v is CreateViewStatement)) Ddl("DROP VIEW IF EXISTS " + SqlWriter.Q(name));
             var w = new SqlWriter(this, f);
             string select = w.Select(v.SelectStatement);
             if (w.Args.Count > 0) throw new SqlServerException(50000, "A view cannot use variables or parameters.");
-            string columns = v.Columns.Count > 0 ? "(" + string.Join(", ", v.Columns.Select(c => SqlWriter.Q(c.Value))) + ")" : "";
-            Ddl($"CREATE VIEW {SqlWriter.Q(name)}{columns} AS {select}");
-            RunSql("INSERT OR REPLACE INTO __views(name, body) VALUES (?1, ?2)", new List<object> { name, Text(v.SelectStatement) });
+            Ddl($"CREATE VIEW {SqlWriter.Q(name)} AS {select}");
             var outputs = w.Outputs(v.SelectStatement.QueryExpression);
             var probe = RunSql($"SELECT * FROM {SqlWriter.Q(name)} LIMIT 0", null);
             RunSql("DELETE FROM __viewcols WHERE vname = ?1", new List<object> { name });
@@ -383,18 +280,16 @@ namespace SqlServerStandIn
         {
             foreach (var o in d.Objects)
             {
-                string name = o.BaseIdentifier.Value, ifExists = d.IsIfExists ? "IF EXISTS " : "";
+                string name = o.BaseIdentifier.Value;
                 switch (d)
                 {
                     case DropViewStatement _:
-                        Ddl($"DROP VIEW {ifExists}{SqlWriter.Q(name)}");
+                        Ddl($"DROP VIEW {SqlWriter.Q(name)}");
                         RunSql("DELETE FROM __viewcols WHERE vname = ?1", new List<object> { name });
-                        RunSql("DELETE FROM __views WHERE name = ?1", new List<object> { name });
                         break;
-                    case DropTableStatement _: Ddl($"DROP TABLE {ifExists}{SqlWriter.Q(name)}"); break;
                     case DropProcedureStatement _:
                         var r = RunSql("DELETE FROM __procedures WHERE name = ?1", new List<object> { name });
-                        if (r.Changes == 0 && !d.IsIfExists)
+                        if (r.Changes == 0)
                             throw new SqlServerException(3701, $"Cannot drop the procedure '{name}', because it does not exist or you do not have permission.");
                         break;
                     default: throw new SqlServerException(50000, $"The SQL Server stand-in does not support {d.GetType().Name}.");
