@@ -72,6 +72,9 @@ namespace DevExpress.XtraSplashScreen
                 return;
             }
             acikForm = Goster(type, parentForm);
+            // The calling thread blocks next (the program waits for its database), so the splash
+            // handles its pending messages once here to get painted.
+            Application.DoEvents();
         }
 
         public static void CloseForm()

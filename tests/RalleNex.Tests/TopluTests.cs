@@ -148,14 +148,15 @@ namespace RalleNex.Tests
                 Sql.Yaz("UPDATE LG_001_PRCLIST SET PRICE = @p0, CAPIBLOCK_MODIFIEDDATE = @p1 WHERE LOGICALREF = @p2", k);
         }
 
-        /// <summary>Fiyat (an amount) or Yuzde (a percentage); Artis, Dusus or Girilen (the amount as the price); rounding.</summary>
-        static List<string> Guncelle(Form form, string tur, string yon, string deger, bool yuvarla)
+        /// <summary>Fiyat (an amount) or Yuzde (a percentage); Artis, Dusus or Girilen (the amount as the price); rounding Yuksek, Dusuk or none (null).</summary>
+        static List<string> Guncelle(Form form, string tur, string yon, string deger, string yuvarla)
         {
             Ui.Run(() =>
             {
                 Forms.Al<RadioButton>(form, "rdr" + tur).Checked = true;
                 Forms.Al<RadioButton>(form, "rdr" + yon).Checked = true;
-                Forms.Al<CheckBox>(form, "chkYuvarla").Checked = yuvarla;
+                Forms.Al<CheckBox>(form, "chkYuvarla").Checked = yuvarla != null;
+                if (yuvarla != null) Forms.Al<RadioButton>(form, "rdr" + yuvarla).Checked = true;
                 Forms.Al<Control>(form, tur == "Fiyat" ? "txtYeniFiyat" : "txtYuzde").Text = deger;
             });
             return Forms.Tikla(form, "btnGuncelle");
@@ -168,7 +169,7 @@ namespace RalleNex.Tests
             try
             {
                 Sec(form, "LOGICALREF", 1, 2);
-                Assert.Equal(new[] { "Fiyat Güncelleme Başarılı" }, Guncelle(form, "Fiyat", "Girilen", "99", false));
+                Assert.Equal(new[] { "Fiyat Güncelleme Başarılı" }, Guncelle(form, "Fiyat", "Girilen", "99", null));
                 Assert.Equal(new[] { 99.0, 99.0 }, new[] { Fiyat(1, 99), Fiyat(2, 99) });
             }
             finally { FiyatlariGeriYaz(form); }
@@ -193,15 +194,15 @@ namespace RalleNex.Tests
             finally { FiyatlariGeriYaz(form); }
         }
 
-        /// <summary>The new price of FYT001 (125.5): an amount up or down, a percentage with rounding up/down or none.</summary>
+        /// <summary>The new price of FYT001 (125.5): an amount up or down, a percentage with the chosen rounding (up or down, whatever the direction) or none.</summary>
         [Theory]
-        [InlineData("Fiyat", "Artis", false, 135.5)]
-        [InlineData("Fiyat", "Dusus", false, 115.5)]
-        [InlineData("Yuzde", "Artis", false, 138.05)]
-        [InlineData("Yuzde", "Artis", true, 139)]
-        [InlineData("Yuzde", "Dusus", false, 112.95)]
-        [InlineData("Yuzde", "Dusus", true, 112)]
-        public void Fiyat_yuzde_ve_yuvarlama_kurallari(string tur, string yon, bool yuvarla, double beklenen)
+        [InlineData("Fiyat", "Artis", null, 135.5)]
+        [InlineData("Fiyat", "Dusus", null, 115.5)]
+        [InlineData("Yuzde", "Artis", null, 138.05)]
+        [InlineData("Yuzde", "Artis", "Dusuk", 138)]
+        [InlineData("Yuzde", "Dusus", null, 112.95)]
+        [InlineData("Yuzde", "Dusus", "Yuksek", 113)]
+        public void Fiyat_yuzde_ve_yuvarlama_kurallari(string tur, string yon, string yuvarla, double beklenen)
         {
             frmUrunFiyatToplu form = FiyatEkrani();
             try
@@ -226,7 +227,7 @@ namespace RalleNex.Tests
             try
             {
                 if (kart >= 0) Sec(form, "LOGICALREF", kart);
-                Assert.Equal(new[] { mesaj }, Guncelle(form, tur, yon, deger, false));
+                Assert.Equal(new[] { mesaj }, Guncelle(form, tur, yon, deger, null));
                 Thread.Sleep(500);
                 Assert.Equal(once, Satirlar("SELECT PRICE FROM LG_001_PRCLIST ORDER BY LOGICALREF"));
             }

@@ -188,6 +188,23 @@ namespace RalleNex.Tests
         }
 
         [Fact]
+        public void Sayfa_boyu_Enter_ile_uygulanir_bos_kutu_listeyi_birakir()
+        {
+            frmUrunler form = Liste.Ac(typeof(BRC_001_01_ITEMS), "2");
+            try
+            {
+                TextEdit kutu = Forms.Al<TextEdit>(form, "txtVerisayisi");
+                Ui.Run(() => kutu.Text = "");
+                Bas(kutu, Keys.Enter);
+                Assert.Equal("1,2|2", Liste.Satirlar(form) + "|" + Ayarlar.Default.sayfadakiVeriSayisi);
+                Ui.Run(() => kutu.Text = "3");
+                Bas(kutu, Keys.Enter);
+                Assert.Equal("1,2,3|3", Liste.Satirlar(form) + "|" + Ayarlar.Default.sayfadakiVeriSayisi);
+            }
+            finally { Liste.Kapat(form); }
+        }
+
+        [Fact]
         public void Sayfalar_arasi_secim_sayilir_ve_sayfaya_donunce_isaretli()
         {
             frmUrunler form = Liste.Ac(typeof(BRC_001_01_ITEMS), "2");

@@ -658,16 +658,16 @@ namespace BrabeNor
                                 price = oldPrice;
                             }
 
-                            // Rounding follows the change direction: up for an increase, down for
-                            // a decrease. For example, 19.99 plus 10 percent is 21.989, rounded up
-                            // to 22; minus 10 percent is 17.991, rounded down to 17.
+                            // Rounding follows the chosen option, whatever the change direction:
+                            // "Yüksek Fiyata Yuvarla" rounds up, "Düşük Fiyata Yuvarla" rounds down.
+                            // For example, 21.989 gives 22 rounded up and 21 rounded down.
                             if (chkYuvarla.Checked)
                             {
-                                if (rdrArtis.Checked)
+                                if (rdrYuksek.Checked)
                                 {
                                     price = Math.Ceiling(price);
                                 }
-                                else if (rdrDusus.Checked)
+                                else if (rdrDusuk.Checked)
                                 {
                                     price = Math.Floor(price);
                                 }

@@ -259,12 +259,13 @@ namespace BrabeNor
 
         /// <summary>
         /// Enter applies and saves the page size like the page limit box does; the pages already
-        /// loaded were cut to the old size, so the list is then loaded again.
+        /// loaded were cut to the old size, so the list is then loaded again. An empty box is not
+        /// applied, so the list stays as it is.
         /// </summary>
         private void txtVerisayisi_KeyDown(object sender, KeyEventArgs e)
         {
             txtSayfaLimit_KeyDown(sender, e);
-            if (e.KeyData == Keys.Return && PageSize > 0)
+            if (e.KeyData == Keys.Return && PageSize > 0 && txtVerisayisi.Text != "")
             {
                 btnYenile_Click(sender, e);
             }
