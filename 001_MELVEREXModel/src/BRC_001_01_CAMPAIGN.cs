@@ -6,10 +6,10 @@ namespace MELVEREX.Model
 {
     public class BRC_001_01_CAMPAIGN
     {
-        public long? ROW_ID { get; set; }
-
         [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public long ROW_ID { get; set; }
+
         public int MAIN_LOGICALREF { get; set; }
         public int? LINE_LOGICALREF { get; set; }
         public short? MAIN_ACTIVE { get; set; }

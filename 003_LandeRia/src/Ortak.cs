@@ -137,7 +137,7 @@ namespace LandeRia
         /// <Date>15.03.2017 12:52</Date>
         public static DateTime TarihGetir(DateTime tarih)
         {
-            return DateTime.Parse(tarih.ToString(ProjeKulturu), ProjeKulturu);
+            return DateTime.Parse(tarih.ToString("o"), ProjeKulturu, DateTimeStyles.RoundtripKind);
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace LandeRia
         /// <Date>23.06.2019 15:07</Date>
         public static string ClientClickMesajiOlustur(string mesaj)
         {
-            return string.Format("return confirm('{0}');", mesaj);
+            return string.Format("return confirm('{0}');", HttpUtility.JavaScriptStringEncode(mesaj));
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace LandeRia
         /// <Date>23.06.2019 15:07</Date>
         public static string ClientClickMesajiOlustur(string mesaj, bool returnValue)
         {
-            return string.Format("alert('{0}'); return {1};", mesaj, returnValue.ToString().ToLower());
+            return string.Format("alert('{0}'); return {1};", HttpUtility.JavaScriptStringEncode(mesaj), returnValue.ToString().ToLower());
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace LandeRia
         /// <Date>23.06.2019 15:07</Date>
         public static string LinkClientClickMesajiOlustur(string mesaj)
         {
-            return string.Format("javascript:alert('{0}');", mesaj);
+            return string.Format("javascript:alert('{0}');", HttpUtility.JavaScriptStringEncode(mesaj));
         }
 
         public static string QueryStringGetir(String ifade)

@@ -110,7 +110,8 @@ namespace RalleNex.Tests
             Func<BRC_001_01_ITEMS, object> fiyatli = x => x.NAME + " " + x.PRICE.ToString(CultureInfo.InvariantCulture);
             Assert.Equal("Beyaz Peynir 289.9,Kangal Sucuk 420,Kaşar Peyniri 375", L(u.TumUrunlerTerazi("", true), fiyatli));
             Assert.Equal("Beyaz Peynir,Kangal Sucuk,Kaşar Peyniri", L(u.TumUrunlerTerazi("", false), x => x.NAME));
-            Assert.Equal("Beyaz Peynir 289.9,Kangal Sucuk 420,Kaşar Peyniri 375", L(u.UrunlerTerazi(2, 1, "", true), fiyatli));
+            // pages of the whole scale list, as UrunlerCountTerazi counts it
+            Assert.Equal("Beyaz Peynir 289.9,Kaşar Peyniri 375 | Kangal Sucuk 420", $"{L(u.UrunlerTerazi(2, 1, "", true), fiyatli)} | {L(u.UrunlerTerazi(2, 2, "", true), fiyatli)}");
             Assert.Equal("Kaşar Peyniri", L(u.UrunlerTerazi(1, 2, "", false), x => x.NAME));
             Assert.Equal("Beyaz Peynir 289.9,Kaşar Peyniri 375", L(u.UrunIdTerazi(R(1, 6, 8), "", true), fiyatli));
             Assert.Equal("Beyaz Peynir 289.9,Kaşar Peyniri 350", L(u.UrunIdTerazi(R(1, 6, 7), "", false), fiyatli));
@@ -179,7 +180,7 @@ namespace RalleNex.Tests
             var sls = new BllSlsman(); var p = new BllPriceList();
             Assert.Equal(2, sls.Slsman(-1).Count);
             Assert.Equal("Ahmet Yılmaz|Y01|OZ01", string.Join("|", sls.Slsman(1).Select(x => $"{x.DEFINITION_}|{x.CYPHCODE}|{x.SPECODE}")));
-            Assert.Equal("8 FYT006 FYT008 8", $"{p.Price("").Count} {L(p.Price("Y02"), x => x.CODE)} {p.GetLastPrcCode("")} {p.PriceCount("")}");
+            Assert.Equal("8 FYT006 FYT008 8 -", $"{p.Price("").Count} {L(p.Price("Y02"), x => x.CODE)} {p.GetLastPrcCode("")} {p.PriceCount("")} {p.GetLastPrcCode("Y09") ?? "-"}");
         }
 
         static HttpContext Baglam(string oturum, string sorgu)
@@ -201,8 +202,9 @@ namespace RalleNex.Tests
                 Assert.Equal("42", Ortak.QueryStringGetir("urun"));
                 Assert.Null(Ortak.QueryStringGetir("bos"));
                 Assert.Equal("2024|1|31", $"{Ortak.TarihYilGetir("31.01.2024")}|{Ortak.TarihAyGetir("31.01.2024")}|{Ortak.TarihGunGetir("31.01.2024")}");
-                Assert.Equal(new DateTime(2024, 1, 31, 13, 45, 10), Ortak.TarihGetir(new DateTime(2024, 1, 31, 13, 45, 10, 500)));
+                Assert.Equal(new DateTime(2024, 1, 31, 13, 45, 10, 500), Ortak.TarihGetir(new DateTime(2024, 1, 31, 13, 45, 10, 500)));
                 Assert.Equal("alert('Kaydedildi'); return false;", Ortak.ClientClickMesajiOlustur("Kaydedildi", false));
+                Assert.Equal("return confirm('Ayşe\\u0027nin kaydı silinsin mi?');", Ortak.ClientClickMesajiOlustur("Ayşe'nin kaydı silinsin mi?"));
 
                 var oturum = new BetterSession();
                 oturum["sepet"] = 5;

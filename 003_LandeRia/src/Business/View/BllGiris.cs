@@ -33,7 +33,7 @@ namespace LandeRia.Business.View
                     {
                         LoginModel.isFileSaved = false;
                     }
-                }).ConfigureAwait(false); //Kullanıcı bilgilerini dosyaya kaydet
+                }).Wait(); //Kullanıcı bilgilerini dosyaya kaydet
 
                 int sonuc = data.Count(x => x.SLS_USER_NAME.ToString() == kullanıcıAdi && x.SLS_PASSWORD.ToString() == Sifre);
                 LoginModel.KullaniciBilgileri = data.FirstOrDefault();
@@ -48,7 +48,7 @@ namespace LandeRia.Business.View
                 LoginModel.sonuc = 99;
                 LoginModel.girisYapildi = false;
                 LoginModel.sonucMesajı = "Bir Hata Oluştu" + x.Message;
-                LoginModel.isError = false;
+                LoginModel.isError = true;
             }
 
             BrabeNor.Class.MemoryC.clear();

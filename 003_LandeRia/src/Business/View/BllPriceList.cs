@@ -9,16 +9,16 @@ namespace LandeRia.Business.View
     {
         public List<LG_001_PRCLIST> Price(string client)
         {
-            return GetAll(x => x.PRIORITY.ToString() != "" && client == string.Empty ? true : x.CYPHCODE == client).ToList();
+            return GetAll(x => x.PRIORITY.ToString() != "" && (client == string.Empty ? true : x.CYPHCODE == client)).ToList();
         }
 
         public string GetLastPrcCode(string client)
         {
-            return GetAll(x => x.PRIORITY.ToString() != "" && client == string.Empty ? true : x.CYPHCODE == client).Last().CODE;
+            return GetAll(x => x.PRIORITY.ToString() != "" && (client == string.Empty ? true : x.CYPHCODE == client)).LastOrDefault()?.CODE;
         }
         public long PriceCount(string client)
         {
-            return Count();
+            return Count(x => x.PRIORITY.ToString() != "" && (client == string.Empty ? true : x.CYPHCODE == client));
         }
     }
 }

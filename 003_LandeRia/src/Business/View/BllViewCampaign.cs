@@ -12,7 +12,7 @@ namespace LandeRia.Business.View
         public List<BRC_001_01_CAMPAIGN> KampanyaSayfa(int sayfadakiverisayisi, int pageindex, string client,long Total)
         {
            
-            var sonuc = GetAll().Distinct().AsParallel()
+            var sonuc = GetAll().Distinct().AsParallel().AsOrdered().OrderBy(x => x.ROW_ID)
                .Skip(pageindex == 1 ? 0 : (pageindex - 1) * sayfadakiverisayisi)
                .Take(sayfadakiverisayisi)
                .ToList();

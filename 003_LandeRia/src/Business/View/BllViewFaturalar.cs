@@ -11,7 +11,7 @@ namespace LandeRia.Business.View
         public List<BRC_001_01_INVOICE> Faturalar(int sayfadakiverisayisi, int pageindex, long Total,
             int customWhereQery)
         {
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
+            using A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
             string IndexQueryString = "";
             db.Database.CommandTimeout = 0;
             var mlist =
@@ -37,7 +37,7 @@ namespace LandeRia.Business.View
         }
         public List<BRC_001_01_INVOICE> faturaAra(string aranan)
         {
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
+            using A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
 
             db.Database.CommandTimeout = 0;
             var mlist = db.Database.SqlQuery<BRC_001_01_INVOICE>(

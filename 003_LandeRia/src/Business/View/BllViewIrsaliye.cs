@@ -10,7 +10,7 @@ namespace LandeRia.Business.View
     {
         public List<BRC_001_01_STFICHE> Irsaiye(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery)
         {
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
+            using A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
             string IndexQueryString = "";
             db.Database.CommandTimeout = 0;
             var mlist =
@@ -43,7 +43,7 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_STFICHE> IrsaliyeAra(string aranan)
         {
-            A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
+            using A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr);
 
             db.Database.CommandTimeout = 0;
             var mlist = db.Database.SqlQuery<BRC_001_01_STFICHE>(

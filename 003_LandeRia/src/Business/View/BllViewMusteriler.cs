@@ -11,7 +11,7 @@ namespace LandeRia.Business.View
     {  
         public List<BRC_001_01_CLCARD> Musteriler(int sayfadakiverisayisi, int pageindex, long Total ,int customWhereQery)
         {
-            A_MODEL ls = new A_MODEL(BaseRepository.conStr);            
+            using A_MODEL ls = new A_MODEL(BaseRepository.conStr);            
             dynamic Bosalt = "";
             ls.Database.CommandTimeout = 0;
             var musteri= ls.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
@@ -40,7 +40,7 @@ namespace LandeRia.Business.View
         }
         public List<BRC_001_01_CLCARD> MusteriAra(string aranan)
         {
-            A_MODEL ls = new A_MODEL(BaseRepository.conStr);
+            using A_MODEL ls = new A_MODEL(BaseRepository.conStr);
             ls.Database.CommandTimeout = 0;
             List<BRC_001_01_CLCARD> siparisList = new List<BRC_001_01_CLCARD>();
           

@@ -16,7 +16,7 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_TUP_KIMLIK_KARTI> GetTup(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery) //1 => Basılmış tüpleri getir  0 => Basılmamış tüpleri getir  diğerleri => hepsini getir 
         {
-            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            using A_MODEL db = new A_MODEL(BaseRepository.conStr);
 
             object _customWhereQery ="";
             switch (customWhereQery)
@@ -87,7 +87,7 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_TUP_KIMLIK_KARTI> TupAra(string aranan)
         {
-            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            using A_MODEL db = new A_MODEL(BaseRepository.conStr);
 
             db.Database.CommandTimeout = 0;
 

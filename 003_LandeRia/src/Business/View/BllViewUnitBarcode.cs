@@ -13,7 +13,7 @@ namespace LandeRia.Business.View
         {
 
             dynamic CustomQuery = "";
-            A_MODEL ctx = new A_MODEL(MELVEREX.BaseRepository.conStr);
+            using A_MODEL ctx = new A_MODEL(MELVEREX.BaseRepository.conStr);
             var prolist = ctx.Database.SqlQuery<LG_001_UNITBARCODE>
             ("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_"
             + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_Pagging  @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",

@@ -13,7 +13,7 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_ITEMS_PRICE> UrunFiyatSayfa(int sayfadakiverisayisi, int pageindex, string client,long Total)
         {
-            A_MODEL ctx = new A_MODEL(MELVEREX.BaseRepository.conStr);
+            using A_MODEL ctx = new A_MODEL(MELVEREX.BaseRepository.conStr);
             dynamic CustomQuery = "";
             ctx.Database.CommandTimeout = 0;
             var prolist = ctx.Database.SqlQuery<BRC_001_01_ITEMS_PRICE>

@@ -13,7 +13,7 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_ITEMS> Urunler(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery)
         {
-            A_MODEL Db = new A_MODEL(BaseRepository.conStr);
+            using A_MODEL Db = new A_MODEL(BaseRepository.conStr);
             Db.Database.CommandTimeout = 0;
             string totalstr = customWhereQery == 0 ? "WHERE (PRICE = 0 OR PRICE IS NULL) " : customWhereQery == 1 ? "WHERE (PRICE != 0 AND PRICE IS NOT NULL) " : "";
             var id = Db.Database.SqlQuery<BRC_001_01_ITEMS>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging  @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery", new SqlParameter("@PageSize", sayfadakiverisayisi), new SqlParameter("@PageIndex", pageindex), new SqlParameter("@Total", Total), new SqlParameter("@CustomWhereQuery", totalstr), new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ITEMS")).AsParallel().ToList();
@@ -77,16 +77,16 @@ namespace LandeRia.Business.View
             {
                 if (sonFiyat)
                 {
-                    maxunlist = GetAll(x => x.BARCODE.StartsWith(item) && x.BARCODE.Length == 7).Skip(pageindex == 1 ? 0 : (pageindex - 1) * sayfadakiverisayisi).Take(sayfadakiverisayisi).GroupBy(x => x.NAME).Select(x => x.OrderByDescending(d => d.CAPIBLOCK_MODIFIEDDATE).FirstOrDefault()).ToList();
+                    maxunlist = GetAll(x => x.BARCODE.StartsWith(item) && x.BARCODE.Length == 7).GroupBy(x => x.NAME).Select(x => x.OrderByDescending(d => d.CAPIBLOCK_MODIFIEDDATE).FirstOrDefault()).ToList();
                 }
                 else
                 {
-                    maxunlist = GetAll(x => x.BARCODE.StartsWith(item) && x.BARCODE.Length == 7).Skip(pageindex == 1 ? 0 : (pageindex - 1) * sayfadakiverisayisi).Take(sayfadakiverisayisi).GroupBy(x => x.BIRIMLOG).Select(x => x.OrderByDescending(d => d.BIRIMLOG).FirstOrDefault()).ToList();
+                    maxunlist = GetAll(x => x.BARCODE.StartsWith(item) && x.BARCODE.Length == 7).GroupBy(x => x.BIRIMLOG).Select(x => x.OrderByDescending(d => d.BIRIMLOG).FirstOrDefault()).ToList();
                 }
                 items.AddRange(maxunlist);
             }
 
-            return items;
+            return items.Skip(pageindex == 1 ? 0 : (pageindex - 1) * sayfadakiverisayisi).Take(sayfadakiverisayisi).ToList();
         }
 
         public List<BRC_001_01_ITEMS> UrunId(List<long> rowid, int customWhereQery)
@@ -157,7 +157,7 @@ namespace LandeRia.Business.View
         public List<BRC_001_01_ITEMS> itemAra(string aranan)
         {
 
-            A_MODEL Db = new A_MODEL(BaseRepository.conStr);
+            using A_MODEL Db = new A_MODEL(BaseRepository.conStr);
             Db.Database.CommandTimeout = 0;
             List<BRC_001_01_ITEMS> itemLIst = new List<BRC_001_01_ITEMS>();
 

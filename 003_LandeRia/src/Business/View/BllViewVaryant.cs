@@ -12,7 +12,7 @@ namespace LandeRia.Business.View
     {
         public List<BRC_001_01_VARIANT> Varyantlar(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery)
         {
-            var ctx = new A_MODEL(conStr);
+            using var ctx = new A_MODEL(conStr);
             var data = "";
             ctx.Database.CommandTimeout = 0;
 
@@ -49,7 +49,7 @@ namespace LandeRia.Business.View
         }//#tamam
         public List<BRC_001_01_VARIANT> varyantAra(string aranan)
         {
-            var ctx = new A_MODEL(conStr);
+            using var ctx = new A_MODEL(conStr);
             ctx.Database.CommandTimeout = 0;
 
             #region Entity Kod Kalabablığı
