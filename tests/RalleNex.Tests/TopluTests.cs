@@ -83,6 +83,29 @@ namespace RalleNex.Tests
             finally { Forms.Kapat(form); }
         }
 
+        /// <summary>The page-size box: a '.' is refused, and 0 keeps one row a page for Yenile; page 1 has no "&lt;&lt;" button.</summary>
+        [Theory]
+        [InlineData(typeof(frmUrunBarkodToplu))]
+        [InlineData(typeof(frmUrunBarkodVaryantlı))]
+        [InlineData(typeof(frmUrunFiyatToplu))]
+        public void Sayfa_boyu_kutusu_ve_sayfalar(Type ekran)
+        {
+            Form form = Forms.Ac(() => (Form)Activator.CreateInstance(ekran));
+            try
+            {
+                Control kutu = Ui.Run(() => Forms.Al<Control>(form, "txtVerisayısı"));
+                KeyPressEventArgs nokta = new KeyPressEventArgs('.');
+                Ui.Run(() => Forms.Cagir(form, "txtVerisayısı_KeyPress", kutu, nokta));
+                Assert.True(nokta.Handled);
+                Forms.Tikla(form, "SayfaListeMod");
+                Ui.Run(() => kutu.Text = "0");
+                Forms.Tikla(form, "btnYenile");
+                Assert.Equal(1, Ui.Run(() => Forms.Al<GridView>(form, "gridView1").RowCount));
+                Assert.DoesNotContain("<<", Ui.Run(() => Forms.Al<Control>(form, "flowLayoutPanel1").Controls.Cast<Control>().Select(b => b.Text).ToList()));
+            }
+            finally { Forms.Kapat(form); }
+        }
+
         /// <summary>createEan13 of both screens: a new prefix, passing over the unit barcodes, going on from UsedBarcodes.</summary>
         [Theory]
         [InlineData(typeof(frmUrunBarkodToplu))]
@@ -95,14 +118,17 @@ namespace RalleNex.Tests
             {
                 Assert.Equal("1230000000017|123000000001", yeni("123")); // padded, cut to 11 digits, a final 1 and the check digit
                 Assert.Equal("8690000000050|869000000005", yeni("869")); // ...01 to ...04 are the sample's unit barcodes
+                Assert.Equal("0869000000010|86900000001", yeni("0869")); // a leading zero stays in the code
                 Sql.Yaz("INSERT INTO UsedBarcodes (Barcode, HamBarcode) VALUES (@p0, @p1)", "1230000000017", "123000000001");
                 Sql.Yaz("INSERT INTO UsedBarcodes (Barcode, HamBarcode) VALUES (@p0, @p1)", "8690000000012", "869000000001");
+                Sql.Yaz("INSERT INTO UsedBarcodes (Barcode, HamBarcode) VALUES (@p0, @p1)", "0869000000010", "086900000001");
                 Assert.Equal("1230000000024|123000000002", yeni("123"));
                 Assert.Equal("8690000000050|869000000005", yeni("869"));
+                Assert.Equal("0869000000027|86900000002", yeni("0869"));
             }
             finally
             {
-                Sql.Yaz("DELETE FROM UsedBarcodes WHERE HamBarcode IN (@p0, @p1)", "123000000001", "869000000001");
+                Sql.Yaz("DELETE FROM UsedBarcodes WHERE HamBarcode IN (@p0, @p1, @p2)", "123000000001", "869000000001", "086900000001");
                 Ui.Run(form.Dispose);
             }
         }
@@ -126,13 +152,6 @@ namespace RalleNex.Tests
         static readonly List<object[]> fiyatKartlari = new List<object[]>();
 
         static double Fiyat(int kart) => Convert.ToDouble(Sql.Oku("SELECT PRICE FROM LG_001_PRCLIST WHERE LOGICALREF = @p0", kart)[0][0]);
-
-        /// <summary>The card's price once it is the expected one (the amount path saves without waiting), or after 10 s.</summary>
-        static double Fiyat(int kart, double beklenen)
-        {
-            for (int i = 0; i < 50 && Math.Abs(Fiyat(kart) - beklenen) > 1e-6; i++) Thread.Sleep(200);
-            return Fiyat(kart);
-        }
 
         static frmUrunFiyatToplu FiyatEkrani()
         {
@@ -168,9 +187,10 @@ namespace RalleNex.Tests
             frmUrunFiyatToplu form = FiyatEkrani();
             try
             {
+                Assert.Equal("Birim ID|Birim Set Adı", Ui.Run(() => string.Join("|", new[] { "ITMUNITA_LOGICALREF", "UNITSET_NAME" }.Select(a => Forms.Al<GridView>(form, "gridView1").Columns[a].Caption))));
                 Sec(form, "LOGICALREF", 1, 2);
                 Assert.Equal(new[] { "Fiyat Güncelleme Başarılı" }, Guncelle(form, "Fiyat", "Girilen", "99", null));
-                Assert.Equal(new[] { 99.0, 99.0 }, new[] { Fiyat(1, 99), Fiyat(2, 99) });
+                Assert.Equal(new[] { 99.0, 99.0 }, new[] { Fiyat(1), Fiyat(2) });
             }
             finally { FiyatlariGeriYaz(form); }
         }
@@ -189,7 +209,7 @@ namespace RalleNex.Tests
                     tablo.Rows[Forms.Satir(gv, "LOGICALREF", 2)].Cells[fiyat.Index].Value = "77";
                 }, 1000);
                 Assert.Equal(new[] { "Fiyat Güncelleme Başarılı" }, mesajlar);
-                Assert.Equal("125.5|77", $"{Fiyat(1)}|{Fiyat(2, 77)}".Replace(',', '.'));
+                Assert.Equal("125.5|77", $"{Fiyat(1)}|{Fiyat(2)}".Replace(',', '.'));
             }
             finally { FiyatlariGeriYaz(form); }
         }
@@ -209,7 +229,7 @@ namespace RalleNex.Tests
             {
                 Sec(form, "LOGICALREF", 1);
                 Assert.Equal(new[] { "Fiyat Güncelleme Başarılı" }, Guncelle(form, tur, yon, "10", yuvarla));
-                Assert.Equal(beklenen, Fiyat(1, beklenen), 6);
+                Assert.Equal(beklenen, Fiyat(1), 6);
             }
             finally { FiyatlariGeriYaz(form); }
         }
@@ -232,6 +252,22 @@ namespace RalleNex.Tests
                 Assert.Equal(once, Satirlar("SELECT PRICE FROM LG_001_PRCLIST ORDER BY LOGICALREF"));
             }
             finally { FiyatlariGeriYaz(form); }
+        }
+
+        [Fact]
+        public void Fiyat_kaydi_hata_verirse_basari_bildirilmez()
+        {
+            frmUrunFiyatToplu form = FiyatEkrani();
+            try
+            {
+                Sec(form, "LOGICALREF", 1, 2);
+                Sql.Yaz("DROP PROCEDURE BRC_001_01_ITEMS_PRICE_ASSIGNMENT");
+                List<string> mesajlar = Guncelle(form, "Fiyat", "Girilen", "99", null);
+                Assert.Single(mesajlar);
+                Assert.NotEqual("Fiyat Güncelleme Başarılı", mesajlar[0]);
+                Assert.Equal("125.5|310", $"{Fiyat(1)}|{Fiyat(2)}".Replace(',', '.'));
+            }
+            finally { Assert.True(new LandeRia.Business.View.BllGiris().openDatabaseMetod().Result); FiyatlariGeriYaz(form); }
         }
 
         #endregion

@@ -123,7 +123,7 @@ namespace RalleNex.Tests
             var listeler = new[]
             {
                 new[] { "btnUrunler", "Ürünler", "CODE", "Ürün Kodu", "INCVAT:Dahil,Hariç;PTYPE:Bilinmeyen,Satış" },
-                new[] { "btnVaryantlar", "Varyantlar", "V_CODE", "Varyant Kodu", "PTYPE:Satış" },
+                new[] { "btnVaryantlar", "Varyantlar", "CURRENCY", "Para Birimi", "PTYPE:Satış" },
                 new[] { "btnMusteriler", "Müşteriler", "DEFINITION_", "Unvan", "" },
                 new[] { "btnIrsaliye", "İrsaliye", "TRCODE", "Fatura Türü", "STATUS:Öneri;TRCODE:Satınalma Faturası,Toptan Satış Faturası" },
                 new[] { "btnFaturalar", "Faturalar", "CODE", "Cari Kodu", "STATUS:Bilinmeyen;TRCODE:Satınalma Faturası,Toptan Satış Faturası" },

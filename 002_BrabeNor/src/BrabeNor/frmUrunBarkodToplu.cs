@@ -42,6 +42,7 @@ namespace BrabeNor
 };
         string constr2 = MELVEREX.BaseRepository.conStr;
         private long hamBarcode;
+        private bool initYapildi;
         private bool barkodVar;
 
         public frmUrunBarkodToplu()
@@ -234,7 +235,7 @@ namespace BrabeNor
                 return;
             }
 
-            // A zero or negative count is stored in PageSize and the grid is emptied instead of
+            // A zero or negative count keeps PageSize at 1 and the grid is emptied instead of
             // bound.
             if (Convert.ToInt32(txtVerisayısı.Text) <= 0)
             {
@@ -242,7 +243,7 @@ namespace BrabeNor
                 {
                     txtVerisayısı.Text = "1";
                 }
-                PageSize = Convert.ToInt32(txtVerisayısı.Text);
+                PageSize = Math.Max(1, Convert.ToInt32(txtVerisayısı.Text));
                 gridControl1.DataSource = "";
             }
             else if (Convert.ToInt32(txtVerisayısı.Text) > 0)
@@ -253,8 +254,8 @@ namespace BrabeNor
         }
         private void txtVerisayısı_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Sadece rakam, kontrol tuşu (backspace) ve nokta(.,) kabul edilir.
-            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
+            // Sadece rakam ve kontrol tuşu (backspace) kabul edilir.
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
             {
                 // Yalnızca sayılar kabul edilecek.
                 e.Handled = true;
@@ -296,7 +297,7 @@ namespace BrabeNor
             int pagerSpan = 5;
 
             // Example: 1300 records at 250 per page give 6 pages. On page 4 the buttons are İlk,
-            // <<, 2–6, >>, Son. On page 1 they are <<, 1–5, >>, Son. On page 6 they are İlk, <<,
+            // <<, 2–6, >>, Son. On page 1 they are 1–5, >>, Son. On page 6 they are İlk, <<,
             // 2–6.
             int pageCount = (int)Math.Ceiling((decimal)recordCount / Convert.ToDecimal(PageSize));
 
@@ -337,14 +338,14 @@ namespace BrabeNor
             if (currentPage != 1)
             {
                 pages.Add(new Page { Text = "İlk", Value = "1" });
-            }
 
-            //Add the Previous Button.
-            pages.Add(new Page
-            {
-                Text = "<<",
-                Value = (currentPage - 1).ToString()
-            });
+                //Add the Previous Button.
+                pages.Add(new Page
+                {
+                    Text = "<<",
+                    Value = (currentPage - 1).ToString()
+                });
+            }
 
             for (int i = startIndex; i <= endIndex; i++)
             {
@@ -442,7 +443,9 @@ namespace BrabeNor
 
         private void init()
         {
-
+            // BindGrid calls this on every page; the handler is attached once.
+            if (initYapildi) return;
+            initYapildi = true;
             // Changes only the shown text of PTYPE. The bound value stays as it is.
             gridView1.CustomColumnDisplayText += (sender, e) =>
             {
@@ -567,7 +570,7 @@ namespace BrabeNor
                     // Paralel işlem: Çift sayılardaki toplama
                     Parallel.For(0, ciftHaneler.Count, i =>
                     {
-                        int haneDegeri = int.Parse(b.ToString().ElementAt(ciftHaneler[i]).ToString());
+                        int haneDegeri = int.Parse(b.ToString("D12").ElementAt(ciftHaneler[i]).ToString());
                         // Addition order does not matter, so Interlocked.Add is enough to keep the
                         // sum right across parallel iterations.
                         Interlocked.Add(ref toplamCift, haneDegeri);
@@ -576,7 +579,7 @@ namespace BrabeNor
                     // Paralel işlem: Tek sayılardaki toplama
                     Parallel.For(0, tekHaneler.Count, i =>
                     {
-                        int haneDegeri = int.Parse(b.ToString().ElementAt(tekHaneler[i]).ToString());
+                        int haneDegeri = int.Parse(b.ToString("D12").ElementAt(tekHaneler[i]).ToString());
                         Interlocked.Add(ref toplamTek, haneDegeri);
                     });
 
@@ -595,7 +598,7 @@ namespace BrabeNor
                     int fark = int.Parse(nearestMultipleOf10.ToString()) - ((toplamCift * 3) + toplamTek);
 
                     hamBarcode = b;
-                    yeni = b.ToString() + fark.ToString();
+                    yeni = b.ToString("D12") + fark.ToString();
 
                     tekrar = false;
                     foreach (var item in SelectedItem)
@@ -625,7 +628,7 @@ namespace BrabeNor
                     // characters gives the next base, e.g. 123000000001 becomes 123000000002, with
                     // check digit 4 and code 1230000000024.
                     lastHamBarcode++;
-                    string aa = lastHamBarcode.ToString();
+                    string aa = lastHamBarcode.ToString("D12");
                     bar = aa.Substring(0, 12);
 
                     var ciftHaneler = new List<int> { 1, 3, 5, 7, 9, 11 };
@@ -780,7 +783,7 @@ namespace BrabeNor
                 // İşlem gören barkodu ekle
                 SqlCommand cmd = new SqlCommand("INSERT INTO UsedBarcodes (Barcode, HamBarcode) VALUES (@Barcode, @HamBarcode)", conn);
                 cmd.Parameters.AddWithValue("@Barcode", ean13Barcode);
-                cmd.Parameters.AddWithValue("@HamBarcode", hamBarkod);
+                cmd.Parameters.AddWithValue("@HamBarcode", hamBarkod.ToString("D12"));
                 cmd.ExecuteNonQuery();
             }
             return hamBarkod;

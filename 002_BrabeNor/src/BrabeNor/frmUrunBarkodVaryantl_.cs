@@ -37,6 +37,7 @@ namespace BrabeNor
         /// reads it right after that call.
         /// </summary>
         private long hamBarcode;
+        private bool initYapildi;
         private bool barkodVar = false;
 
         string constr2 = MELVEREX.BaseRepository.conStr;
@@ -221,14 +222,15 @@ namespace BrabeNor
             {
                 return;
             }
-            // Zero or below empties the grid. A positive size rebinds the current page.
+            // Zero or below empties the grid and keeps PageSize at 1. A positive size rebinds the
+            // current page.
             if (Convert.ToInt32(txtVerisayısı.Text) <= 0)
             {
                 if (txtVerisayısı.Text == null || txtVerisayısı.Text == "")
                 {
                     txtVerisayısı.Text = "1";
                 }
-                PageSize = Convert.ToInt32(txtVerisayısı.Text);
+                PageSize = Math.Max(1, Convert.ToInt32(txtVerisayısı.Text));
                 gridControl1.DataSource = "";
 
             }
@@ -242,9 +244,8 @@ namespace BrabeNor
 
         private void txtVerisayısı_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Allows digits, control keys such as Backspace, and a single '.'.
-            if (!Char.IsControl(e.KeyChar) && !Char.IsDigit(e.KeyChar)
-        && (e.KeyChar != '.'))
+            // Allows digits and control keys such as Backspace.
+            if (!Char.IsControl(e.KeyChar) && !Char.IsDigit(e.KeyChar))
             {
                 e.Handled = true;
             }
@@ -315,9 +316,8 @@ namespace BrabeNor
             if (currentPage != 1)
             {
                 pages.Add(new Page { Text = "İlk", Value = "1" });
+                pages.Add(new Page { Text = "<<", Value = (currentPage - 1).ToString() });
             }
-
-            pages.Add(new Page { Text = "<<", Value = (currentPage - 1).ToString() });
             for (int i = startIndex; i <= endIndex; i++)
             {
                 pages.Add(new Page { Text = i.ToString(), Value = i.ToString(), Selected = i == currentPage });
@@ -384,6 +384,9 @@ namespace BrabeNor
 
         private void init()
         {
+            // BindGrid calls this on every page; the handler is attached once.
+            if (initYapildi) return;
+            initYapildi = true;
             // Only changes display text: PTYPE 1 shows Alış, 2 shows Satış and any other value
             // shows Bilinmeyen. Null is left as is.
             gridView1.CustomColumnDisplayText += (object sender, CustomColumnDisplayTextEventArgs e) =>
@@ -594,7 +597,7 @@ namespace BrabeNor
                 // Only the first 11 characters are kept and a 1 is appended, so a fresh sequence
                 // starts at a body ending in 1. Example: prefix "869" becomes "869000000000000000"
                 // and the start body is 869000000001. The digits are read back from the text of
-                // this long, so it has to print as 12 digits.
+                // this long, printed as 12 digits so that a leading zero stays.
                 long baslangicBarkod = long.Parse(x.ToString().Substring(0, 11) + "1");
                 while (true)
                 {
@@ -619,14 +622,14 @@ namespace BrabeNor
 
                     for (int i = 0; i < soldakiler.Count; i++)
                     {
-                        char characterAtIndex = baslangicBarkod.ToString().ElementAt(soldakiler[i]);
+                        char characterAtIndex = baslangicBarkod.ToString("D12").ElementAt(soldakiler[i]);
                         int d = int.Parse(characterAtIndex.ToString());
                         soldakilerToplam += d;
                     }
 
                     for (int i = 0; i < sagdakiler.Count; i++)
                     {
-                        char characterAtIndex = baslangicBarkod.ToString().ElementAt(sagdakiler[i]);
+                        char characterAtIndex = baslangicBarkod.ToString("D12").ElementAt(sagdakiler[i]);
                         int d = int.Parse(characterAtIndex.ToString());
                         sagdakilerToplam += d;
                     }
@@ -644,7 +647,7 @@ namespace BrabeNor
                     hamBarcode = baslangicBarkod;
 
 
-                    string barkodd = baslangicBarkod.ToString() + "" + kontrol.ToString();
+                    string barkodd = baslangicBarkod.ToString("D12") + "" + kontrol.ToString();
                     // Each candidate is compared against every unit barcode loaded at the top of
                     // the method. A match sends the loop round again.
                     foreach (LG_001_UNITBARCODE brcd in barkodlar)
@@ -673,7 +676,7 @@ namespace BrabeNor
                     // last recorded body, e.g. 869000000001 → 869000000002. Substring(0, 12) needs
                     // at least 12 digits.
                     ham = ham + 1;
-                    string soldaki = ham.ToString().Substring(0, 12);
+                    string soldaki = ham.ToString("D12").Substring(0, 12);
 
 
 
@@ -830,7 +833,7 @@ namespace BrabeNor
 
                 SqlCommand addCommand = new SqlCommand("INSERT INTO UsedBarcodes (Barcode, HamBarcode) VALUES (@Barcode, @HamBarcode)", sqlConnection);
                 addCommand.Parameters.AddWithValue("@Barcode", ean13Barcode);
-                addCommand.Parameters.AddWithValue("@HamBarcode", hamBarkod);
+                addCommand.Parameters.AddWithValue("@HamBarcode", hamBarkod.ToString("D12"));
                 addCommand.ExecuteNonQuery();
             }
             return hamBarkod;

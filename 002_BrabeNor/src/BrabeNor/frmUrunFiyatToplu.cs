@@ -238,7 +238,7 @@ namespace BrabeNor
             if (txtVerisayısı.Text == null || txtVerisayısı.Text == "")
                 return;
 
-            // A zero or negative size is still kept in PageSize, and the grid is cleared without
+            // A zero or negative size keeps PageSize at 1, and the grid is cleared without
             // rebinding.
             if (Convert.ToInt32(txtVerisayısı.Text) <= 0)
             {
@@ -246,7 +246,7 @@ namespace BrabeNor
                 {
                     txtVerisayısı.Text = "1";
                 }
-                PageSize = (Convert.ToInt32(txtVerisayısı.Text));
+                PageSize = Math.Max(1, Convert.ToInt32(txtVerisayısı.Text));
                 gridControl1.DataSource = "";
             }
             else if (Convert.ToInt32(txtVerisayısı.Text) > 0)
@@ -258,8 +258,8 @@ namespace BrabeNor
 
         private void txtVerisayısı_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Lets through digits, control keys such as Backspace, and at most one '.'.
-            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
+            // Lets through digits and control keys such as Backspace; a page size is a whole number.
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
             {
                 e.Handled = true;
             }
@@ -293,7 +293,7 @@ namespace BrabeNor
             new BllViewUrunFiyat().itemAra(searchData, RalleNex.Properties.Settings.Default.client);
         }
         /// <summary>
-        /// Builds the pager: "İlk" unless on page 1, then "&lt;&lt;", up to five numbered pages,
+        /// Builds the pager: "İlk" and "&lt;&lt;" unless on page 1, up to five numbered pages,
         /// and "&gt;&gt;" and "Son" unless on the last page. The current page button is disabled.
         /// </summary>
         private void PopulatePager(long recordCount, int currentPage)
@@ -350,13 +350,13 @@ namespace BrabeNor
                     Text = "İlk",
                     Value = "1"
                 });
-            }
 
-            pages.Add(new Page
-            {
-                Text = "<<",
-                Value = (currentPage - 1).ToString()
-            });
+                pages.Add(new Page
+                {
+                    Text = "<<",
+                    Value = (currentPage - 1).ToString()
+                });
+            }
 
             for (int i = startIndex; i <= endIndex; i++)
             {
@@ -368,7 +368,7 @@ namespace BrabeNor
                 });
             }
 
-            if (currentPage != pageCount)
+            if (currentPage < pageCount)
             {
                 pages.Add(new Page
                 {
@@ -585,14 +585,16 @@ namespace BrabeNor
                                     // The procedure arguments are bound by name, so the
                                     // SqlParameter order need not match the command text, but
                                     // every name must appear in both.
-                                    new A_MODEL(MELVEREX.BaseRepository.conStr).Database.ExecuteSqlCommandAsync("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_ITEMS_PRICE_ASSIGNMENT  @ID, @CARD_REF, @PRICE , @BeginDate, @EndDate,  @INCVAT, @PRIORITY, @PTYPE, @Active, @UOMREF, @CODE",
+                                    using (A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr)) db.Database.ExecuteSqlCommand("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_ITEMS_PRICE_ASSIGNMENT  @ID, @CARD_REF, @PRICE , @BeginDate, @EndDate,  @INCVAT, @PRIORITY, @PTYPE, @Active, @UOMREF, @CODE",
                                                        new SqlParameter("@ID", Id), new SqlParameter("@CODE", priceCode), new SqlParameter("@CARD_REF", CardRef), new SqlParameter("@BeginDate", startDate), new SqlParameter("@EndDate", endDate),
                                                        new SqlParameter("@PRIORITY", priority), new SqlParameter("@INCVAT", incVAT), new SqlParameter("@PTYPE", pType), new SqlParameter("@Active", active), new SqlParameter("@UOMREF", UomRef),
                                                        new SqlParameter("@PRICE", price));
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-                                    MessageBox.Show("Test");
+                                    MessageBox.Show(ex.Message, "RalleNex", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    basarili = false;
+                                    break;
                                 }
                                 basarili = true;
 
@@ -683,7 +685,7 @@ namespace BrabeNor
                             if (price != oldPrice)
                             {
 
-                                new A_MODEL(MELVEREX.BaseRepository.conStr).Database.ExecuteSqlCommand("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_ITEMS_PRICE_ASSIGNMENT  @ID, @CARD_REF, @PRICE , @BeginDate, @EndDate,  @INCVAT, @PRIORITY, @PTYPE, @Active, @UOMREF, @CODE",
+                                using (A_MODEL db = new A_MODEL(MELVEREX.BaseRepository.conStr)) db.Database.ExecuteSqlCommand("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_" + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_ITEMS_PRICE_ASSIGNMENT  @ID, @CARD_REF, @PRICE , @BeginDate, @EndDate,  @INCVAT, @PRIORITY, @PTYPE, @Active, @UOMREF, @CODE",
                                                    new SqlParameter("@ID", Id), new SqlParameter("@CODE", priceCode), new SqlParameter("@CARD_REF", CardRef), new SqlParameter("@BeginDate", startDate), new SqlParameter("@EndDate", endDate),
                                                    new SqlParameter("@PRIORITY", priority), new SqlParameter("@INCVAT", incVAT), new SqlParameter("@PTYPE", pType), new SqlParameter("@Active", active), new SqlParameter("@UOMREF", UomRef),
                                                    new SqlParameter("@PRICE", price));

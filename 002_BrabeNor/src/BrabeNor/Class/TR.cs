@@ -37,7 +37,7 @@ namespace BrabeNor.Class
             UpdateColumnCaptionByColumnName(gridView1, "MARKCODE", "Marka Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "BIRIMLOG", "Birim ID");
             UpdateColumnCaptionByColumnName(gridView1, "BIRIMSETLOG", "Birim Set ID");
-            UpdateColumnCaptionByColumnName(gridView1, "BIRIMSETNAME", "Birm Adı");
+            UpdateColumnCaptionByColumnName(gridView1, "BIRIMSETNAME", "Birim Set Adı");
             UpdateColumnCaptionByColumnName(gridView1, "BIRIMNAME", "Birm Adı");
             UpdateColumnCaptionByColumnName(gridView1, "BARCODE", "Barkod");
             UpdateColumnCaptionByColumnName(gridView1, "PRICE", "Fiyat");
@@ -132,10 +132,10 @@ namespace BrabeNor.Class
             UpdateColumnCaptionByColumnName(gridView1, "ITEM_ACTIVE", "Ürün Aktiflik");
             UpdateColumnCaptionByColumnName(gridView1, "PRICE_CODE", "Fiyat Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "PRICE_CARDREF", "Fiyat Ürün ID");
-            UpdateColumnCaptionByColumnName(gridView1, "ITMUNITA_LOGICALREF", "Fiyat Aktiflik");
-            UpdateColumnCaptionByColumnName(gridView1, "ITMUNITA_UNITLINEREF", "Ürün Aktiflik");
-            UpdateColumnCaptionByColumnName(gridView1, "UNITSET_LOGICALREF", "Fiyat Kodu");
-            UpdateColumnCaptionByColumnName(gridView1, "UNITSET_NAME", "Fiyat Ürün ID");
+            UpdateColumnCaptionByColumnName(gridView1, "ITMUNITA_LOGICALREF", "Birim ID");
+            UpdateColumnCaptionByColumnName(gridView1, "ITMUNITA_UNITLINEREF", "Birim Satır ID");
+            UpdateColumnCaptionByColumnName(gridView1, "UNITSET_LOGICALREF", "Birim Set ID");
+            UpdateColumnCaptionByColumnName(gridView1, "UNITSET_NAME", "Birim Set Adı");
 
         }
 
@@ -291,7 +291,7 @@ namespace BrabeNor.Class
             UpdateColumnCaptionByColumnName(gridView1, "SL_CODE", "Seri / Lot Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "SL_NAME", "Seri / Lot Adı");
             UpdateColumnCaptionByColumnName(gridView1, "GROUPLOTNO", "Seri / Lot Numarası");
-            UpdateColumnCaptionByColumnName(gridView1, "UNIT_CODE", "Birim Barkod");
+            UpdateColumnCaptionByColumnName(gridView1, "UNIT_CODE", "Birim Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "UNIT_NAME", "Birim Adı");
             UpdateColumnCaptionByColumnName(gridView1, "UNIT_BARCODE", "Birim Barkodu");
             UpdateColumnCaptionByColumnName(gridView1, "CP_NAME", "Depo");
@@ -370,7 +370,7 @@ namespace BrabeNor.Class
             UpdateColumnCaptionByColumnName(gridView1, "V_NAME", "Varyant Adı");
             UpdateColumnCaptionByColumnName(gridView1, "PRICE", "Fiyat");
             UpdateColumnCaptionByColumnName(gridView1, "PTYPE", "Fiyat Türü");
-            UpdateColumnCaptionByColumnName(gridView1, "CURRENCY", "Durum");
+            UpdateColumnCaptionByColumnName(gridView1, "CURRENCY", "Para Birimi");
             UpdateColumnCaptionByColumnName(gridView1, "CYPHCODE", "Fiyat Yetki Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "GRPCODE", "Fiyat Grup Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "VARIANTCODE", "Fiyat Varyant Kod");
@@ -401,7 +401,7 @@ namespace BrabeNor.Class
             UpdateColumnCaptionByColumnName(gridView1, "ITEM_SPECODE3", "Ürün Özel Kod3");
             UpdateColumnCaptionByColumnName(gridView1, "ITEM_SPECODE4", "Ürün Özel Kod4");
             UpdateColumnCaptionByColumnName(gridView1, "ITEM_SPECODE5", "Ürün Özel Kod5");
-            UpdateColumnCaptionByColumnName(gridView1, "ITEM_CYPHCODE", "Ürün Özel Kod");
+            UpdateColumnCaptionByColumnName(gridView1, "ITEM_CYPHCODE", "Ürün Yetki Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "MAIN_SPECODE", "Özel Kod");
             UpdateColumnCaptionByColumnName(gridView1, "MAIN_CYPHCODE", "Yetki Kodu");
             UpdateColumnCaptionByColumnName(gridView1, "MAIN_BEGDATE", "Başlangıç Tarihi");
