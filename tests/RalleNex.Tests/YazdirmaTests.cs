@@ -35,13 +35,14 @@ namespace RalleNex.Tests
             ["urun"] = new Tur
             {
                 Tip = typeof(BRC_001_01_ITEMS), Klasor = "Ürünler", Alan = "ROW_ID", Secim = new object[] { 1, 3 }, Rapor = () => new rprBarkodUrun(),
-                Alanlar = new[] { "CODE", "NAME", "BARCODE", "PRICE", "CURCODE" }, Sablon = "Code;Price", SablonAlanlari = new[] { "CODE", "PRICE" }
+                Alanlar = new[] { "CODE", "NAME", "BARCODE", "PRICE", "CURCODE" }, Sablon = "Code;Price;Speecode2;MarkCode;UnitName", SablonAlanlari = new[] { "CODE", "PRICE", "SPECODE2", "MARKCODE", "BIRIMSETNAME" }
             },
             ["tup"] = new Tur
             {
                 Tip = typeof(BRC_001_01_TUP_KIMLIK_KARTI), Klasor = "Tüp", Alan = "SERI_NO", Secim = new object[] { "TP-2019-0001" }, Rapor = () => new BrabeNor.Report.rprBarkodTup(),
                 Alanlar = new[] { "ID", "SERI_NO", "TUP_STOK_ADI", "TUP_SAHIBI", "ISLETME_BASINCI", "TUP_AGIRLIK", "SON_TEST_TARIHI", "GELECEK_TEST_TARIHI" },
-                Sablon = "SERI_NO;ISLETME_BASINCI", SablonAlanlari = new[] { "SERI_NO", "ISLETME_BASINCI" }
+                Sablon = "SERI_NO;ISLETME_BASINCI;TUP_STOK_ADI3;Speecode2;TUP_SAHIBI_BORC;SERI_NO_ENT",
+                SablonAlanlari = new[] { "SERI_NO", "ISLETME_BASINCI", "TUP_STOK_ADI3", "TUP_STOK_SPECODE2", "TUP_SAHIBI_BORC", "SERI_NO_ENT" }
             },
         };
 

@@ -125,22 +125,21 @@ namespace BrabeNor
                 prn = System.IO.File.ReadAllText(tasarim.ToString()) ?? "";
                 // Each Replace is ordinal and case-sensitive and works on the output of the line
                 // before, so where one placeholder name begins another (TUP_STOK_ADI and
-                // TUP_STOK_ADI2, Speecode and Speecode2) the earlier line also hits the longer
-                // name's text.
+                // TUP_STOK_ADI2, Speecode and Speecode2) the longer name is replaced first.
                 prn = prn.Replace("ROW_ID", M_veri.ROW_ID.ToString()) ?? "";
                 prn = prn.Replace("TupID", M_veri.ID.ToString()) ?? "";
                 prn = prn.Replace("TUP_STOK_ID", M_veri.TUP_STOK_ID.ToString()) ?? "";
                 prn = prn.Replace("HAREKET_MODUL_KODU", TurkishToEnglish(M_veri.HAREKET_MODUL_KODU ?? "")).ToString();
-                prn = prn.Replace("TUP_STOK_ADI", TurkishToEnglish(M_veri.TUP_STOK_ADI ?? "")).ToString();
                 prn = prn.Replace("TUP_STOK_ADI2", TurkishToEnglish(M_veri.TUP_STOK_ADI2 ?? "")).ToString();
                 prn = prn.Replace("TUP_STOK_ADI3", TurkishToEnglish(M_veri.TUP_STOK_ADI3 ?? "")).ToString();
+                prn = prn.Replace("TUP_STOK_ADI", TurkishToEnglish(M_veri.TUP_STOK_ADI ?? "")).ToString();
                 prn = prn.Replace("ISLETME_BASINCI", TurkishToEnglish(M_veri.ISLETME_BASINCI ?? "")).ToString();
 
-                prn = prn.Replace("Speecode", TurkishToEnglish(M_veri.TUP_STOK_SPECODE ?? "")).ToString();
                 prn = prn.Replace("Speecode2", TurkishToEnglish(M_veri.TUP_STOK_SPECODE2 ?? "")).ToString();
                 prn = prn.Replace("Speecode3", TurkishToEnglish(M_veri.TUP_STOK_SPECODE3 ?? "")).ToString();
                 prn = prn.Replace("Speecode4", TurkishToEnglish(M_veri.TUP_STOK_SPECODE4 ?? "")).ToString();
                 prn = prn.Replace("Speecode5", TurkishToEnglish(M_veri.TUP_STOK_SPECODE5 ?? "")).ToString();
+                prn = prn.Replace("Speecode", TurkishToEnglish(M_veri.TUP_STOK_SPECODE ?? "")).ToString();
 
                 prn = prn.Replace("HAREKET_GIRIS_CIKIS", TurkishToEnglish(M_veri.HAREKET_GIRIS_CIKIS.ToString() ?? ""));
                 prn = prn.Replace("ACIKLAMA", TurkishToEnglish(M_veri.ACIKLAMA ?? "")).ToString();
@@ -154,17 +153,17 @@ namespace BrabeNor
                 prn = prn.Replace("TUP_AGIRLIK", TurkishToEnglish(M_veri.TUP_AGIRLIK ?? "")).ToString();
                 prn = prn.Replace("TUP_AKTIFLIK", TurkishToEnglish(M_veri.TUP_AKTIFLIK.ToString() ?? "")).ToString();
                 prn = prn.Replace("TUP_ET_KALINLIGI", TurkishToEnglish(M_veri.TUP_ET_KALINLIGI ?? "")).ToString();
-                // The owner name is cut to its first 25 characters so it fits the label field.
-                prn = prn.Replace("TUP_SAHIBI", TurkishToEnglish(((M_veri.TUP_SAHIBI ?? "").Length <= 25 ? M_veri.TUP_SAHIBI : M_veri.TUP_SAHIBI.Substring(0, 25)) ?? "")).ToString();
                 prn = prn.Replace("TUP_SAHIBI_ALACAK", TurkishToEnglish(M_veri.TUP_SAHIBI_ALACAK.ToString() ?? "")).ToString();
                 prn = prn.Replace("TUP_SAHIBI_BORC", TurkishToEnglish(M_veri.TUP_SAHIBI_BORC.ToString() ?? "")).ToString();
+                // The owner name is cut to its first 25 characters so it fits the label field.
+                prn = prn.Replace("TUP_SAHIBI", TurkishToEnglish(((M_veri.TUP_SAHIBI ?? "").Length <= 25 ? M_veri.TUP_SAHIBI : M_veri.TUP_SAHIBI.Substring(0, 25)) ?? "")).ToString();
                 prn = prn.Replace("GELECEK_TEST_TARIHI", sonucGelecekTest);
                 prn = prn.Replace("URETIM_TARIHI", M_veri.URETIM_TARIHI.ToString()) ?? "";
                 prn = prn.Replace("URETICI_FIRMA_UNVAN", M_veri.URETICI_FIRMA_UNVAN.ToString()) ?? "";
-                prn = prn.Replace("SERI_NO", TurkishToEnglish(M_veri.SERI_NO ?? "")).ToString();
                 prn = prn.Replace("SERI_NO_ENT", M_veri.SERI_NO_ENT.ToString()) ?? "";
                 prn = prn.Replace("SERI_NO_SANBAK", M_veri.SERI_NO_SANBAK.ToString()) ?? "";
                 prn = prn.Replace("SERI_NO_URETICI", M_veri.SERI_NO_URETICI.ToString()) ?? "";
+                prn = prn.Replace("SERI_NO", TurkishToEnglish(M_veri.SERI_NO ?? "")).ToString();
                 prn = prn.Replace("SON_DURUM_MUSTERI", M_veri.SON_DURUM_MUSTERI.ToString()) ?? "";
 
             }
@@ -174,36 +173,36 @@ namespace BrabeNor
                 sonuc = true;
 
                 prn = System.IO.File.ReadAllText(tasarim.ToString()) ?? "";
-                // Replacement order matters here as well: Name runs before Name2..Name4, Speecode
-                // before Speecode2..5 and Code before MarkCode, ClientCode, CyphCode and GrpCode,
-                // because each Replace sees the text the previous one produced.
+                // Replacement order matters here as well: Name runs after Name2..Name4 and UnitName,
+                // Speecode after Speecode2..5 and Code after MarkCode, ClientCode, CyphCode and
+                // GrpCode, because each Replace sees the text the previous one produced.
                 prn = prn.Replace("Row_ID", x.ROW_ID.ToString()) ?? "";
                 prn = prn.Replace("ItemLog", x.LOGICALREF.ToString()) ?? "";
-                prn = prn.Replace("Code", TurkishToEnglish(x.CODE ?? "")).ToString();
-                prn = prn.Replace("Name", TurkishToEnglish(x.NAME ?? "")).ToString();
                 prn = prn.Replace("Name2", TurkishToEnglish(x.NAME2 ?? "")).ToString();
                 prn = prn.Replace("Name3", TurkishToEnglish(x.NAME3 ?? "")).ToString();
                 prn = prn.Replace("Name4", TurkishToEnglish(x.NAME4 ?? "")).ToString();
                 prn = prn.Replace("StGrpcode", TurkishToEnglish(x.STGRPCODE ?? "")).ToString();
-                prn = prn.Replace("Speecode", TurkishToEnglish(x.SPECODE ?? "")).ToString();
                 prn = prn.Replace("Speecode2", TurkishToEnglish(x.SPECODE2 ?? "")).ToString();
                 prn = prn.Replace("Speecode3", TurkishToEnglish(x.SPECODE3 ?? "")).ToString();
                 prn = prn.Replace("Speecode4", TurkishToEnglish(x.SPECODE4 ?? "")).ToString();
                 prn = prn.Replace("Speecode5", TurkishToEnglish(x.SPECODE5 ?? "")).ToString();
+                prn = prn.Replace("Speecode", TurkishToEnglish(x.SPECODE ?? "")).ToString();
                 prn = prn.Replace("Vat", TurkishToEnglish(x.VAT.ToString() ?? ""));
                 prn = prn.Replace("Description", TurkishToEnglish(x.DESCR ?? "")).ToString();
                 prn = prn.Replace("MarkCode", TurkishToEnglish(x.MARKCODE ?? "")).ToString();
                 prn = prn.Replace("UnitName", TurkishToEnglish(x.BIRIMSETNAME ?? "")).ToString();
+                prn = prn.Replace("Name", TurkishToEnglish(x.NAME ?? "")).ToString();
                 prn = prn.Replace("Barcode", TurkishToEnglish(x.BARCODE ?? "")).ToString();
                 prn = prn.Replace("Price", x.PRICE.ToString()) ?? "";
                 prn = prn.Replace("Currency", x.CURCODE.ToString()) ?? "";
                 prn = prn.Replace("CapiblockModifiedDate", x.CAPIBLOCK_MODIFIEDDATE.ToString()) ?? "";
                 prn = prn.Replace("ClientCode", TurkishToEnglish(x.CLIENTCODE ?? "")).ToString();
-                prn = prn.Replace("ClSpecode", TurkishToEnglish(x.CLSPECODE ?? "")).ToString();
                 prn = prn.Replace("ClSpecode2", TurkishToEnglish(x.CLSPECODE2 ?? "")).ToString();
                 prn = prn.Replace("ClSpecode3", TurkishToEnglish(x.CLSPECODE3 ?? "")).ToString();
+                prn = prn.Replace("ClSpecode", TurkishToEnglish(x.CLSPECODE ?? "")).ToString();
                 prn = prn.Replace("CyphCode", TurkishToEnglish(x.CYPHCODE ?? "")).ToString();
                 prn = prn.Replace("GrpCode", TurkishToEnglish(x.GRPCODE ?? "")).ToString();
+                prn = prn.Replace("Code", TurkishToEnglish(x.CODE ?? "")).ToString();
                 prn = prn.Replace("BegDate", x.BEGDATE.ToString()) ?? "";
                 prn = prn.Replace("EndDate", x.ENDDATE.ToString()) ?? "";
                 prn = prn.Replace("Branch", x.BRANCH.ToString()) ?? "";
