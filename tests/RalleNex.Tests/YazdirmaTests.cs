@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using BrabeNor;
 using DevExpress.XtraReports.UI;
@@ -162,6 +163,31 @@ namespace RalleNex.Tests
                 Assert.Empty(Isler(once));
             }
             finally { Liste.Kapat(form); }
+        }
+
+        /// <summary>A design whose name has two dots is neither repx nor prn: nothing prints and the card is not marked printed.</summary>
+        [Fact]
+        public void Gecersiz_tasarimla_tup_yazdirilmis_sayilmaz()
+        {
+            string tasarim = Path.Combine(Klasor("Tüp"), "etiket.v2.repx");
+            new BrabeNor.Report.rprBarkodTup().SaveLayout(tasarim);
+            frmUrunler form = Liste.Ac(typeof(BRC_001_01_TUP_KIMLIK_KARTI));
+            string[] once = Directory.GetFiles(StandIn.Spool);
+            try
+            {
+                Hazirla(form, "1", "etiket.v2.repx");
+                Liste.Sec(form, "SERI_NO", "TP-2020-0002");
+                Assert.Equal(new[] { "Lütfen Tasarım Seçimini Kontrol Ediniz" }, Forms.Tikla(form, "btnHizli"));
+                Thread.Sleep(1000);
+                Assert.Empty(Isler(once));
+                Assert.Equal("0", Sql.Deger("SELECT BARKOD_BASILDI FROM ZEN_TUP_KIMLIK_KARTI WHERE SERI_NO = @p0", "TP-2020-0002"));
+            }
+            finally
+            {
+                Liste.Kapat(form);
+                File.Delete(tasarim);
+                Sql.Yaz("UPDATE ZEN_TUP_KIMLIK_KARTI SET BARKOD_BASILDI = 0 WHERE SERI_NO = @p0", "TP-2020-0002");
+            }
         }
 
         [Fact]

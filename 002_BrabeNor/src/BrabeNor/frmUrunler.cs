@@ -318,12 +318,12 @@ namespace BrabeNor
                                     PrnYazdir(item2, this.strDefaultPrinter ?? defaultPrinter(), cbTasarim.SelectedValue.ToString(), dataTypeS);
                                 }
                             }
+                            check = true;
                         }
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
                         }
-                        check = true;
                     }
                     else
                         check = false;
@@ -333,6 +333,7 @@ namespace BrabeNor
                     // With no design chosen, the built-in defaultDesign is used.
                     getDataList(dataTypeS, "design", all, aktifSayfa,customWhereQuery);
                     defaultDesign.DataSource = data;
+                    defaultDesign.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                     defaultDesign.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                     defaultDesign.Print(this.strDefaultPrinter);
                     check = true;
@@ -351,8 +352,9 @@ namespace BrabeNor
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -424,12 +426,12 @@ namespace BrabeNor
                                 PrnYazdir((dynamic)item2, this.strDefaultPrinter ?? defaultPrinter(), cbTasarim.SelectedValue.ToString(), dataTypeS);
                             }
                         }
+                        check = true;
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
                     }
-                    check = true;
                 }
                 else
                     check = false;
@@ -437,10 +439,12 @@ namespace BrabeNor
             else
             {
                 getDataList(dataTypeS, "design", all, aktifSayfa, customWhereQuery);
+                defaultDesign.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrintrReport);
                 defaultDesign.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrintrReport);
                 defaultDesign.DataSource = data;
                 defaultDesign.ShowPrintMarginsWarning = false;
                 ReportPrintTool printTool = new ReportPrintTool(defaultDesign);
+                printTool.PrintingSystem.StartPrint -= new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                 printTool.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                 printTool.Print();
                 check = true;
@@ -450,9 +454,9 @@ namespace BrabeNor
             {
                 MessageBox.Show("Lütfen Tasarım Seçimini Kontrol Ediniz", "Rallenex");
             }
-            // Cylinder cards are marked after the print attempt. The selection is turned into
+            // Cylinder cards are marked after a print that went out. The selection is turned into
             // typed rows through a JSON round trip.
-            if (dataTypeS == typeof(BRC_001_01_TUP_KIMLIK_KARTI))
+            if (check && dataTypeS == typeof(BRC_001_01_TUP_KIMLIK_KARTI))
             {
                 List<BRC_001_01_TUP_KIMLIK_KARTI> var = JsonConvert.DeserializeObject<List<BRC_001_01_TUP_KIMLIK_KARTI>>(JsonConvert.SerializeObject(data));
 
