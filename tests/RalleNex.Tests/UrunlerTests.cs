@@ -365,6 +365,27 @@ namespace RalleNex.Tests
             }
         }
 
+        /// <summary>F5 on the last page after a card is gone: the page and the pager follow the new count.</summary>
+        [Fact]
+        public void F5_son_sayfada_azalan_kayit_sayisina_uyar()
+        {
+            Sql.Yaz("INSERT INTO ZEN_TUP_KIMLIK_KARTI (TUP_STOK_ID, SERI_NO, BARKOD_BASILDI) VALUES (9, @p0, 0)", "TP-F5");
+            frmUrunler form = Liste.Ac(Tup, "1");
+            try
+            {
+                Sayfa(form, "Son");
+                Sql.Yaz("DELETE FROM ZEN_TUP_KIMLIK_KARTI WHERE SERI_NO = @p0", "TP-F5");
+                Bas(Forms.Al<DataGridView>(Liste.Gv(form).GridControl, "Tablo"), Keys.F5);
+                Assert.Equal("3|1|İlk,<<,1,2,3*", Ui.Run(() => $"{Forms.Al<Control>(form, "lblKayitSayisi").Text}|{Liste.Gv(form).RowCount}|" +
+                    string.Join(",", Forms.Al<Control>(form, "Sayfalar").Controls.Cast<Control>().Select(b => b.Text + (b.Enabled ? "" : "*")))));
+            }
+            finally
+            {
+                Liste.Kapat(form);
+                Sql.Yaz("DELETE FROM ZEN_TUP_KIMLIK_KARTI WHERE SERI_NO = @p0", "TP-F5");
+            }
+        }
+
         [Fact]
         public void F5_kayit_sayisini_ve_listeyi_yeniler()
         {

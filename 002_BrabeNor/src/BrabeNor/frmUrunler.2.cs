@@ -405,7 +405,7 @@ namespace BrabeNor
                 {
                     // The design is reloaded from file on every pass, so each print carries only
                     // its own AMOUNT value. Each job also uses the copy count from txtAdet.
-                    XtraReport rpr = DevExpress.XtraReports.UI.XtraReport.FromFile(cbTasarim.SelectedValue.ToString(), true);
+                    using XtraReport rpr = DevExpress.XtraReports.UI.XtraReport.FromFile(cbTasarim.SelectedValue.ToString(), true);
                     rpr.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
                     Parametre(rpr, i, sabit);
                     rpr.DataSource = source;
@@ -652,7 +652,7 @@ namespace BrabeNor
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         private void saveFilter()

@@ -118,13 +118,14 @@ namespace BrabeNor
         {
             token = tokenSource.Token;
 
-            var pageCount = sayfaHesapla().pageCount;
-
             var _scheduler = TaskScheduler.Current;
             MemoryC.clear();
             // On the first run the count label keeps the value it already has.
             if (!firstRun)
                 lblKayitSayisi.Text = (getDataList(dataTypeS, "count", all, aktifSayfa, customWhereQuery,search:"").Count.ToString() ?? "0");
+
+            // The page count follows the count label, so it is taken after the label is refreshed.
+            var pageCount = sayfaHesapla().pageCount;
 
             if (modRefreshData)
             {
