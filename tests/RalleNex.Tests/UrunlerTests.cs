@@ -365,6 +365,25 @@ namespace RalleNex.Tests
             }
         }
 
+        /// <summary>A card that cannot be saved by "Yazdırılmadı İşaretle" (deleted meanwhile) is reported, not dropped.</summary>
+        [Fact]
+        public void Yazdirilmadi_isaretle_kayit_hatasi_gosterilir()
+        {
+            Sql.Yaz("INSERT INTO ZEN_TUP_KIMLIK_KARTI (TUP_STOK_ID, SERI_NO, BARKOD_BASILDI) VALUES (9, @p0, 1)", "TP-SIL");
+            frmUrunler form = Liste.Ac(Tup);
+            try
+            {
+                Liste.Sec(form, "SERI_NO", "TP-SIL");
+                Sql.Yaz("DELETE FROM ZEN_TUP_KIMLIK_KARTI WHERE SERI_NO = @p0", "TP-SIL");
+                Assert.Equal(2, Forms.Mesajlar(() => Forms.Al<Button>(form, "simpleButton1").PerformClick(), 3000).Count);
+            }
+            finally
+            {
+                Liste.Kapat(form);
+                Sql.Yaz("DELETE FROM ZEN_TUP_KIMLIK_KARTI WHERE SERI_NO = @p0", "TP-SIL");
+            }
+        }
+
         /// <summary>F5 on the last page after a card is gone: the page and the pager follow the new count.</summary>
         [Fact]
         public void F5_son_sayfada_azalan_kayit_sayisina_uyar()

@@ -179,7 +179,7 @@ namespace BrabeNor
         protected int FindParentRowHandle(RowInfo rowInfo, int rowHandle)
         {
             int rh = view.GetParentRowHandle(rowHandle);
-            while (view.GetRowLevel(rh) != rowInfo.level)
+            while (view.GetRowLevel(rh) > rowInfo.level)
                 rh = view.GetParentRowHandle(rh);
             return rh;
         }

@@ -87,7 +87,7 @@ namespace BrabeNor
                                 Thread.Sleep(200);
                             }));
                         }
-                    }).ConfigureAwait(false);
+                    }).ContinueWith(t => { if (t.IsFaulted) BeginInvoke(new Action(() => MessageBox.Show(t.Exception.InnerException.Message))); });
                 }
 
                 helper.temizle(dataTypeS, true);
@@ -96,6 +96,7 @@ namespace BrabeNor
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         private PageCalculate sayfaHesapla()
