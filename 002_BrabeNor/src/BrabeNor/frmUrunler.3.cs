@@ -489,7 +489,8 @@ namespace BrabeNor
                 e.Handled = true;
             }
 
-            if (e.KeyChar == '/' && e.KeyChar == '-' && (sender as TextBox).Text.IndexOf('/') > -1 && (sender as TextBox).Text.IndexOf('-') > -1)
+            // Only one separator: a second '/' or '-' is refused.
+            if ((e.KeyChar == '/' || e.KeyChar == '-') && ((sender as Control).Text.IndexOf('/') > -1 || (sender as Control).Text.IndexOf('-') > -1))
             {
                 e.Handled = true;
             }

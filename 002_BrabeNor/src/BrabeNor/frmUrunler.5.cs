@@ -88,7 +88,7 @@ namespace BrabeNor
                                         });
 
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstateurun.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstateurun.Split(',').Contains(s) && s != "-1")
                                     {
                                         // s is an index string and is never empty, so a comma is
                                         // always prepended. On an empty setting this gives a
@@ -174,9 +174,9 @@ namespace BrabeNor
                                 // "1.000") make long.Parse throw, and that is reported through
                                 // IsError.
                                 if (!pageMod)
-                                    LoadDataModel.Data = new BllViewUrunler().Urunler(PageSize, pageIndex, long.Parse(lblKayitSayisi.Text), customWhereQuery).AsParallel().ToList();
+                                    LoadDataModel.Data = new BllViewUrunler().Urunler(PageSize, pageIndex, long.Parse(lblKayitSayisi.Text), customWhereQuery).AsParallel().AsOrdered().ToList();
                                 else
-                                    LoadDataModel.Data = new BllViewUrunler().TumUrunler(customWhereQuery).AsParallel().ToList();
+                                    LoadDataModel.Data = new BllViewUrunler().TumUrunler(customWhereQuery).AsParallel().AsOrdered().ToList();
                                 break;
 
                             case "count":
@@ -234,7 +234,7 @@ namespace BrabeNor
                                             e.IsFound = item.Equals(e.ItemValue.ToString());
                                         });
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstatevaryant.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstatevaryant.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstatevaryant += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -340,7 +340,7 @@ namespace BrabeNor
                                             e.IsFound = item.Equals(e.ItemValue.ToString());
                                         });
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstatesmusteri.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstatesmusteri.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstatesmusteri += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -457,7 +457,7 @@ namespace BrabeNor
                                             e.IsFound = item.Equals(e.ItemValue.ToString());
                                         });
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstateirsaliye.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstateirsaliye.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstateirsaliye += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -561,7 +561,7 @@ namespace BrabeNor
                                             e.IsFound = item.Equals(e.ItemValue.ToString());
                                         });
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstatefatura.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstatefatura.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstatefatura += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -660,7 +660,7 @@ namespace BrabeNor
                                             e.IsFound = item.Equals(e.ItemValue.ToString());
                                         });
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstateseri.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstateseri.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstateseri += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -757,7 +757,7 @@ namespace BrabeNor
                                             e.IsFound = item.Equals(e.ItemValue.ToString());
                                         });
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstatesiparis.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstatesiparis.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstatesiparis += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -857,7 +857,7 @@ namespace BrabeNor
                                         });
 
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstateSatin.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstateSatin.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstateSatin += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
@@ -955,7 +955,7 @@ namespace BrabeNor
                                         });
 
                                     string s = i.ToString();
-                                    if (!RalleNex.Properties.Settings.Default.checkstatetup.Contains(s) && s != "-1")
+                                    if (!RalleNex.Properties.Settings.Default.checkstatetup.Split(',').Contains(s) && s != "-1")
                                     {
                                         RalleNex.Properties.Settings.Default.checkstatetup += (string.IsNullOrEmpty(s) ? String.Empty : ",") + s;
                                     }
