@@ -62,6 +62,9 @@ namespace RalleNex.Tests
 
         public static GridView Gv(Form form) => Forms.Al<GridView>(form, "gridView1");
 
+        /// <summary>The pager's button captions, a disabled one (the current page) marked with *.</summary>
+        public static string Sayfalar(Form form) => string.Join(",", Forms.Al<Control>(form, "Sayfalar").Controls.Cast<Control>().Select(b => b.Text + (b.Enabled ? "" : "*")));
+
         public static string Yazi(Form form, string kontrol) => Ui.Run(() => Forms.Al<Control>(form, kontrol).Text);
 
         /// <summary>Ticks the rows whose field has these values.</summary>
@@ -148,8 +151,7 @@ namespace RalleNex.Tests
                         int adet = int.Parse(Sql.Deger("SELECT COUNT(*) FROM " + tip.Name));
                         string sayfalar = string.Join(",", Enumerable.Range(1, Math.Min(adet, 5)).Select(i => i == 1 ? "1*" : i.ToString())) + ",>>,Son";
                         Func<string> durum = () => Ui.Run(() => string.Join("|", form.Text, Forms.Al<Control>(form, "lblKayitSayisi").Text, Liste.Gv(form).RowCount,
-                            Forms.Al<Control>(form, "SayfaListeMod").Text, Liste.Gv(form).Columns[l[2]].Caption, !Forms.Al<Control>(form, "Sayfalar").Visible ? "" :
-                            string.Join(",", Forms.Al<Control>(form, "Sayfalar").Controls.Cast<Control>().Select(b => b.Text + (b.Enabled ? "" : "*")))));
+                            Forms.Al<Control>(form, "SayfaListeMod").Text, Liste.Gv(form).Columns[l[2]].Caption, !Forms.Al<Control>(form, "Sayfalar").Visible ? "" : Liste.Sayfalar(form)));
                         Assert.Equal($"{l[1]}|{adet}|1|Sayfa Modu|{l[3]}|{sayfalar}", durum());
                         Forms.Tikla(form, "SayfaListeMod");
                         Assert.Equal($"{l[1]}|{adet}|{adet}|Liste Modu|{l[3]}|", durum());
@@ -395,8 +397,7 @@ namespace RalleNex.Tests
                 Sayfa(form, "Son");
                 Sql.Yaz("DELETE FROM ZEN_TUP_KIMLIK_KARTI WHERE SERI_NO = @p0", "TP-F5");
                 Bas(Forms.Al<DataGridView>(Liste.Gv(form).GridControl, "Tablo"), Keys.F5);
-                Assert.Equal("3|1|İlk,<<,1,2,3*", Ui.Run(() => $"{Forms.Al<Control>(form, "lblKayitSayisi").Text}|{Liste.Gv(form).RowCount}|" +
-                    string.Join(",", Forms.Al<Control>(form, "Sayfalar").Controls.Cast<Control>().Select(b => b.Text + (b.Enabled ? "" : "*")))));
+                Assert.Equal("3|1|İlk,<<,1,2,3*", Ui.Run(() => $"{Forms.Al<Control>(form, "lblKayitSayisi").Text}|{Liste.Gv(form).RowCount}|{Liste.Sayfalar(form)}"));
             }
             finally
             {

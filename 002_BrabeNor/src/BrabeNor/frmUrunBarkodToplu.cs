@@ -260,13 +260,6 @@ namespace BrabeNor
                 // Yalnızca sayılar kabul edilecek.
                 e.Handled = true;
             }
-
-            // Sadece bir kez nokta girilmesine izin ver
-            if (e.KeyChar == '.' && (sender as Control).Text.IndexOf('.') > -1)
-            {
-                // Eğer daha önce bir nokta varsa, başkasını kabul etme.
-                e.Handled = true;
-            }
         }
 
         /// <summary>

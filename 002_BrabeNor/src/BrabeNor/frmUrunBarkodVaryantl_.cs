@@ -249,10 +249,6 @@ namespace BrabeNor
             {
                 e.Handled = true;
             }
-            if ((e.KeyChar == '.') && ((sender as Control).Text.IndexOf('.') > -1))
-            {
-                e.Handled = true;
-            }
         }
 
         void BindGrid(int pageIndex)

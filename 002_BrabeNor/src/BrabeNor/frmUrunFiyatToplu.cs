@@ -263,11 +263,6 @@ namespace BrabeNor
             {
                 e.Handled = true;
             }
-
-            if (e.KeyChar == '.' && (sender as System.Windows.Forms.Control).Text.IndexOf('.') > -1)
-            {
-                e.Handled = true;
-            }
         }
         #endregion
         #region foknlar
