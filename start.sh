@@ -3,7 +3,7 @@
 # when nothing listens there, then the program under Mono (inside xvfb-run when there is no display).
 set -euo pipefail
 cd "$(dirname "$0")"
-out=002_BrabeNor/bin/Debug/net48
+out=BrabeNor/bin/Debug/net48
 [ -f "$out/RalleNex.exe" ] || dotnet build RalleNex.slnx -nologo -v q -clp:ErrorsOnly
 port=$(grep -o '127\.0\.0\.1,[0-9]*' "$out/RalleNex.exe.config" | head -1 | cut -d, -f2)
 mkdir -p run
