@@ -16,7 +16,7 @@ namespace BrabeNor.Class
                 try
                 {
 
-                    procMain.MinWorkingSet = (IntPtr)(procMain.MaxWorkingSet + 1);
+                    procMain.MinWorkingSet = procMain.MaxWorkingSet + 1;
                 }
                 catch (Exception ex)
                 {
@@ -27,7 +27,6 @@ namespace BrabeNor.Class
             catch (Exception er)
             {
                 // Where the working set cannot be set (Mono on Linux), the trim is skipped.
-                string s = er.Message;
 
             }
         }

@@ -8,12 +8,10 @@ namespace LandeRia.Business.Other
 {
     public class BllSlsman : BllBaseAbstract<LG_SLSMAN>
     {
-        public List<LG_SLSMAN> Slsman(int client)
+        public List<LG_SLSMAN> Slsman(int slsmanRef)
         {
-            return GetAll(x => client == -1 ? true : x.LOGICALREF == client).ToList();
+            return GetAll(x => slsmanRef == -1 ? true : x.LOGICALREF == slsmanRef).ToList();
         }
-        MMX_CLIENT mmx = new MMX_CLIENT();
-        LG_SLSMAN sls = new LG_SLSMAN();
 
     }
 

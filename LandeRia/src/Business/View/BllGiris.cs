@@ -22,7 +22,7 @@ namespace LandeRia.Business.View
                 {
                     try
                     {
-                        string filepahDirectory = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\\Data";
+                        string filepahDirectory = AppDomain.CurrentDomain.BaseDirectory + @"\\Data";
                         if (!Directory.Exists(filepahDirectory))
                             Directory.CreateDirectory(filepahDirectory);
                         File.WriteAllText( $@"{filepahDirectory}\\UserData", new DalCrypto().EncryptString(JsonConvert.SerializeObject(data.FirstOrDefault())));
@@ -53,10 +53,9 @@ namespace LandeRia.Business.View
 
             BrabeNor.Class.MemoryC.clear();
             return LoginModel;
-        }//#TMM#
+        }
 
 
-        #region Bu Metat İleride kullanılabilr.
         public long ConnectionTest()
         {
 
@@ -67,11 +66,11 @@ namespace LandeRia.Business.View
 
         private Task firstRun()
         {
-            return Task.Run(new Action(() =>
+            return Task.Run(() =>
             {
                 var buildFile = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + @"\\Renvatec\\firstrun.sql");
-                var builderTask = new A_MODEL(conStr).Database.ExecuteSqlCommand(buildFile);
-            }));
+                new A_MODEL(conStr).Database.ExecuteSqlCommand(buildFile);
+            });
         }
 
         public Task<bool> openDatabaseMetod()
@@ -82,7 +81,6 @@ namespace LandeRia.Business.View
                 if (ConnectionTest() >= 1) { return true; } else { return false; }
             });
         }
-        #endregion
     }
 
 

@@ -12,53 +12,41 @@ namespace LandeRia.Business.View
         public List<BRC_001_01_CAMPAIGN> KampanyaSayfa(int sayfadakiverisayisi, int pageindex, string client,long Total)
         {
            
-            var sonuc = GetAll().Distinct().AsParallel().AsOrdered().OrderBy(x => x.ROW_ID)
+            return GetAll().Distinct().AsParallel().AsOrdered().OrderBy(x => x.ROW_ID)
                .Skip(pageindex == 1 ? 0 : (pageindex - 1) * sayfadakiverisayisi)
                .Take(sayfadakiverisayisi)
                .ToList();
-
-            return sonuc;
         }
 
         public List<BRC_001_01_CAMPAIGN> KampanyaListe(string client)
         {
-            var sonuc = GetAll().Distinct().AsParallel()
+            return GetAll().Distinct().AsParallel()
                 .ToList();
-
-            return sonuc;
         }
 
-        public List<BRC_001_01_CAMPAIGN> KampanyaId(List<long> rowid, string client)
+        public List<BRC_001_01_CAMPAIGN> KampanyaId(List<long> logicalRefs, string client)
         {
 
-            var modelList = Task.Run(() =>
+            return Task.Run(() =>
            {
                return GetAll().Distinct().AsParallel().AsOrdered().OrderBy(x => x.MAIN_LOGICALREF)
-              .Where(p => rowid.Contains(p.MAIN_LOGICALREF)).ToList();
+              .Where(p => logicalRefs.Contains(p.MAIN_LOGICALREF)).ToList();
            }).Result;
-
-            return modelList;
         }
 
         public long KampanyaListeCount(string client)
         {
-            long Total;
-            Total = Count();
-
-            return Total;
+            return Count();
         }
         public long kampanyaSayfaCount(int sayfadakiverisayisi, int pageindex, string client)
         {
-            long Total;
-            Total = Count();
-            return Total;
+            return Count();
         }
 
         public List<BRC_001_01_CAMPAIGN> itemAra(string aranan, string client)
         {
 
-            var modelList = GetAll(a => aranan == string.Empty ? true : a.ITEM_NAME.ToString().ToLower().Contains(aranan.ToLower())).Distinct().AsParallel().AsOrdered().OrderBy(x => x.MAIN_LOGICALREF).ToList();
-            return modelList;
+            return GetAll(a => aranan == string.Empty ? true : a.ITEM_NAME.ToString().ToLower().Contains(aranan.ToLower())).Distinct().AsParallel().AsOrdered().OrderBy(x => x.MAIN_LOGICALREF).ToList();
         }
 
         public BRC_001_01_CAMPAIGN EkleGuncelle(BRC_001_01_CAMPAIGN item)

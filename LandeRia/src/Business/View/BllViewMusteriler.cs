@@ -11,16 +11,15 @@ namespace LandeRia.Business.View
     {  
         public List<BRC_001_01_CLCARD> Musteriler(int sayfadakiverisayisi, int pageindex, long Total ,int customWhereQery)
         {
-            using A_MODEL ls = new A_MODEL(BaseRepository.conStr);            
-            dynamic Bosalt = "";
-            ls.Database.CommandTimeout = 0;
-            var musteri= ls.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
+            using A_MODEL db = new A_MODEL(BaseRepository.conStr);            
+            db.Database.CommandTimeout = 0;
+            var musteri= db.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
                        new SqlParameter("@PageSize", sayfadakiverisayisi),
                        new SqlParameter("@PageIndex", pageindex),
                        new SqlParameter("@Total", Total),
-                       new SqlParameter("@CustomWhereQuery", Bosalt),
+                       new SqlParameter("@CustomWhereQuery", ""),
                        new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_CLCARD")).Distinct().AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return musteri;
         }
         public List<BRC_001_01_CLCARD> TumMusteriler(int customWhereQery)
@@ -33,21 +32,17 @@ namespace LandeRia.Business.View
         }
         public int MusterilerlerCount(int customWhereQery)
         {
-            var cariler = GetAll().ToList();
-            var sayfaBasiUrunSayisi = cariler.Count();
-
-            return sayfaBasiUrunSayisi;
+            return GetAll().Count;
         }
         public List<BRC_001_01_CLCARD> MusteriAra(string aranan)
         {
-            using A_MODEL ls = new A_MODEL(BaseRepository.conStr);
-            ls.Database.CommandTimeout = 0;
-            List<BRC_001_01_CLCARD> siparisList = new List<BRC_001_01_CLCARD>();
+            using A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            db.Database.CommandTimeout = 0;
           
-            var arama = ls.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
+            var arama = db.Database.SqlQuery<BRC_001_01_CLCARD>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
             new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_CLCARD"),
             new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return arama;
         }
 

@@ -11,16 +11,15 @@ namespace LandeRia.Business.View
     {
         public List<BRC_001_01_SATILAN_URUNLER> Satin(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery)
         {
-            A_MODEL ls = new A_MODEL(BaseRepository.conStr);
-            dynamic Bosalt = "";
-            ls.Database.CommandTimeout = 0;
-            var urunler = ls.Database.SqlQuery<BRC_001_01_SATILAN_URUNLER>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
+            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            db.Database.CommandTimeout = 0;
+            var urunler = db.Database.SqlQuery<BRC_001_01_SATILAN_URUNLER>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
                        new SqlParameter("@PageSize", sayfadakiverisayisi),
                        new SqlParameter("@PageIndex", pageindex),
                        new SqlParameter("@Total", Total),
-                       new SqlParameter("@CustomWhereQuery", Bosalt),
+                       new SqlParameter("@CustomWhereQuery", ""),
                        new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_SATILAN_URUNLER")).Distinct().AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return urunler;
         }
         public List<BRC_001_01_SATILAN_URUNLER> TumSatin(int customWhereQery)
@@ -33,21 +32,17 @@ namespace LandeRia.Business.View
         }
         public int SatinCount(int customWhereQery)
         {
-            var satinlar = GetAll().ToList();
-            var sayfaBasiUrunSayisi = satinlar.Count();
-
-            return sayfaBasiUrunSayisi;
+            return GetAll().Count;
         }
         public List<BRC_001_01_SATILAN_URUNLER> satinAra(string aranan)
         {
-            A_MODEL ls = new A_MODEL(BaseRepository.conStr);
-            ls.Database.CommandTimeout = 0;
-            List<BRC_001_01_SATILAN_URUNLER> satinList = new List<BRC_001_01_SATILAN_URUNLER>();
+            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            db.Database.CommandTimeout = 0;
          
-            var arama = ls.Database.SqlQuery<BRC_001_01_SATILAN_URUNLER>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
+            var arama = db.Database.SqlQuery<BRC_001_01_SATILAN_URUNLER>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
             new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_SATILAN_URUNLER"),
             new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return arama;
         }
 

@@ -11,16 +11,15 @@ namespace LandeRia.Business.View
     {
         public List<BRC_001_01_SERILOT> Series(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery)
         {
-            A_MODEL ls = new A_MODEL(BaseRepository.conStr);
-            dynamic Bosalt = "";
-            ls.Database.CommandTimeout = 0;
-            var seriler = ls.Database.SqlQuery<BRC_001_01_SERILOT>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
+            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            db.Database.CommandTimeout = 0;
+            var seriler = db.Database.SqlQuery<BRC_001_01_SERILOT>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
             new SqlParameter("@PageSize", sayfadakiverisayisi),
             new SqlParameter("@PageIndex", pageindex),
             new SqlParameter("@Total", Total),
-            new SqlParameter("@CustomWhereQuery", Bosalt),
+            new SqlParameter("@CustomWhereQuery", ""),
             new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_SERILOT")).AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return seriler;
         }
         public List<BRC_001_01_SERILOT> TumSeri(int customWhereQery)
@@ -37,14 +36,13 @@ namespace LandeRia.Business.View
         }
         public List<BRC_001_01_SERILOT> seriAra(string aranan)
         {
-            A_MODEL ls = new A_MODEL(BaseRepository.conStr);
-            ls.Database.CommandTimeout = 0;
-            List<BRC_001_01_SERILOT> seriList = new List<BRC_001_01_SERILOT>();           
+            A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            db.Database.CommandTimeout = 0;
           
-            var arama = ls.Database.SqlQuery<BRC_001_01_SERILOT>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
+            var arama = db.Database.SqlQuery<BRC_001_01_SERILOT>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
             new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_SERILOT"),
             new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return arama;
         }
 

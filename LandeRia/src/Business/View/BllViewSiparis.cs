@@ -11,16 +11,15 @@ namespace LandeRia.Business.View
     {
         public List<BRC_001_01_ORFICHE> Siparisler(int sayfadakiverisayisi, int pageindex, long Total, int customWhereQery)
         {
-            using A_MODEL ls = new A_MODEL(BaseRepository.conStr);            
-            dynamic Bosalt = "";
-            ls.Database.CommandTimeout = 0;
-            var siparisler = ls.Database.SqlQuery<BRC_001_01_ORFICHE>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
+            using A_MODEL db = new A_MODEL(BaseRepository.conStr);            
+            db.Database.CommandTimeout = 0;
+            var siparisler = db.Database.SqlQuery<BRC_001_01_ORFICHE>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging " + " @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery",
             new SqlParameter("@PageSize", sayfadakiverisayisi),
             new SqlParameter("@PageIndex", pageindex),
             new SqlParameter("@Total", Total),
-            new SqlParameter("@CustomWhereQuery", Bosalt),
+            new SqlParameter("@CustomWhereQuery", ""),
             new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ORFICHE")).Distinct().AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return siparisler;
         }
         public List<BRC_001_01_ORFICHE> TumSiparisler(int customWhereQery)
@@ -34,22 +33,18 @@ namespace LandeRia.Business.View
         }
         public int SiparislerCount(int customWhereQery)
         {
-            var siparisler = GetAll().ToList();
-            var sayfaBasiUrunSayisi = siparisler.Count();
-
-            return sayfaBasiUrunSayisi;
+            return GetAll().Count;
         }
 
         public List<BRC_001_01_ORFICHE> SiparisAra(string aranan)
         {
-            using A_MODEL ls = new A_MODEL(BaseRepository.conStr);
-            ls.Database.CommandTimeout = 0;
-            List<BRC_001_01_ORFICHE> siparisList = new List<BRC_001_01_ORFICHE>();
+            using A_MODEL db = new A_MODEL(BaseRepository.conStr);
+            db.Database.CommandTimeout = 0;
            
-            var arama = ls.Database.SqlQuery<BRC_001_01_ORFICHE>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
+            var arama = db.Database.SqlQuery<BRC_001_01_ORFICHE>("BRC_TABLE_VIEW_SEARCH " + " @TABLENAME, @SEARCHSTRING",
             new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ORFICHE"),
             new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
-            ls.Database.CommandTimeout = 600;
+            db.Database.CommandTimeout = 600;
             return arama;
         }
 

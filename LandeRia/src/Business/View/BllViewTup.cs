@@ -45,16 +45,12 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_TUP_KIMLIK_KARTI> TumTupler(int barkodBasildi = 0) //barkodbasildi=> {0: basılmamış tüpleri getir 1: basılmış olanları getir 2: hepsini getır}
         {
-            var TupList = GetAll(x => (barkodBasildi == 0) ? (x.BARKOD_BASILDI == null || x.BARKOD_BASILDI == 0) : (barkodBasildi == 1) ? (x.BARKOD_BASILDI == 1) : (true) ).ToList();
-
-            return TupList;
+            return GetAll(x => (barkodBasildi == 0) ? (x.BARKOD_BASILDI == null || x.BARKOD_BASILDI == 0) : (barkodBasildi == 1) ? (x.BARKOD_BASILDI == 1) : (true) ).ToList();
         }
 
         public List<BRC_001_01_TUP_KIMLIK_KARTI> TupId(List<long> rowid, int barkodBasildi = 0)
         {
-            var tupModel = GetAll(x => ((barkodBasildi == 0) ? (x.BARKOD_BASILDI == null || x.BARKOD_BASILDI == 0) : (barkodBasildi == 1) ? (x.BARKOD_BASILDI == 1) : (true)) && rowid.Contains(x.ROW_ID??-1)).ToList();
-
-            return tupModel;
+            return GetAll(x => ((barkodBasildi == 0) ? (x.BARKOD_BASILDI == null || x.BARKOD_BASILDI == 0) : (barkodBasildi == 1) ? (x.BARKOD_BASILDI == 1) : (true)) && rowid.Contains(x.ROW_ID??-1)).ToList();
         }
 
         public List<BRC_001_01_TUP_KIMLIK_KARTI> TupYazdir(int ID)
@@ -64,24 +60,20 @@ namespace LandeRia.Business.View
             try
             {
                
-                var tupModel = GetAll(p => p.ID== ID).ToList();
-                return tupModel.ToList();
+                return GetAll(p => p.ID== ID).ToList();
             }
             catch (Exception ex)
             {
-                string dosyaYolu = absolutePath.ToString() + @"\\Logs";
+                string dosyaYolu = absolutePath + @"\\Logs";
                 if (!Directory.Exists(dosyaYolu)) { Directory.CreateDirectory(dosyaYolu); }
-                File.AppendAllText(dosyaYolu + @"\\" + DateTime.Now.ToShortDateString().ToString().ToString() + "_get_logs.txt", ex.Message);
+                File.AppendAllText(dosyaYolu + @"\\" + DateTime.Now.ToShortDateString() + "_get_logs.txt", ex.Message);
                 return new List<BRC_001_01_TUP_KIMLIK_KARTI>();
             }
         }
 
         public long TupSayisi(int barkodBasildi = 0) // bşaılmış(1) basılmamış(0) bütün(2) olanları getir 
         {
-            long Total = Count(x => (barkodBasildi == 0) ? (x.BARKOD_BASILDI == null || x.BARKOD_BASILDI == 0) : (barkodBasildi == 1) ? (x.BARKOD_BASILDI == 1) : (true));
-
-
-            return Total;
+            return Count(x => (barkodBasildi == 0) ? (x.BARKOD_BASILDI == null || x.BARKOD_BASILDI == 0) : (barkodBasildi == 1) ? (x.BARKOD_BASILDI == 1) : (true));
         }
         #endregion
 
@@ -91,7 +83,7 @@ namespace LandeRia.Business.View
 
             db.Database.CommandTimeout = 0;
 
-            List<BRC_001_01_TUP_KIMLIK_KARTI> modelList = new List<BRC_001_01_TUP_KIMLIK_KARTI>();
+            List<BRC_001_01_TUP_KIMLIK_KARTI> modelList;
 
             var sonuc = db.Database.SqlQuery<BRC_001_01_TUP_KIMLIK_KARTI>("BRC_TABLE_VIEW_SEARCH  @TABLENAME, @SEARCHSTRING", new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_TUP_KIMLIK_KARTI"),  new SqlParameter("@SEARCHSTRING", aranan));
             modelList = sonuc.AsParallel().ToList();

@@ -12,7 +12,6 @@ namespace LandeRia.Business.View
         public List<LG_001_UNITBARCODE> Barkodlar(int sayfadakiverisayisi, int pageindex, string client,long Total,int customWhereQery)
         {
 
-            dynamic CustomQuery = "";
             using A_MODEL ctx = new A_MODEL(MELVEREX.BaseRepository.conStr);
             var prolist = ctx.Database.SqlQuery<LG_001_UNITBARCODE>
             ("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_"
@@ -20,7 +19,7 @@ namespace LandeRia.Business.View
                 new SqlParameter("@PageSize", sayfadakiverisayisi),
                 new SqlParameter("@PageIndex", pageindex),
                                  new SqlParameter("@Total", Total),
-                                                 new SqlParameter("@CustomWhereQuery", CustomQuery),
+                                                 new SqlParameter("@CustomWhereQuery", ""),
                 new SqlParameter("@SelectView", "BRC_"+ MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_"
                 + MELVEREX.BaseRepository.firmaConfig.DonemNo+ "_UNITBARCODE")).AsParallel().Distinct().ToList();
          

@@ -14,7 +14,6 @@ namespace LandeRia.Business.View
         public List<BRC_001_01_ITEMS_PRICE> UrunFiyatSayfa(int sayfadakiverisayisi, int pageindex, string client,long Total)
         {
             using A_MODEL ctx = new A_MODEL(MELVEREX.BaseRepository.conStr);
-            dynamic CustomQuery = "";
             ctx.Database.CommandTimeout = 0;
             var prolist = ctx.Database.SqlQuery<BRC_001_01_ITEMS_PRICE>
              ("BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_"
@@ -22,7 +21,7 @@ namespace LandeRia.Business.View
                  new SqlParameter("@PageSize", sayfadakiverisayisi),
                  new SqlParameter("@PageIndex", pageindex),
                                   new SqlParameter("@Total", Total),
-                                                  new SqlParameter("@CustomWhereQuery", CustomQuery),
+                                                  new SqlParameter("@CustomWhereQuery", ""),
                  new SqlParameter("@SelectView", "BRC_" + MELVEREX.BaseRepository.firmaConfig.FirmaNo + "_"
                  + MELVEREX.BaseRepository.firmaConfig.DonemNo + "_ITEMS_PRICE")).AsParallel().ToList();
             ctx.Database.CommandTimeout = 600;
@@ -37,8 +36,7 @@ namespace LandeRia.Business.View
 
         public List<BRC_001_01_ITEMS_PRICE> UrunFiyatId(List<long> rowid, string client)
         {
-            var  topla=Task.Run(() => { return  GetAll(p => rowid.Contains(p.ROW_ID ?? -1)).AsParallel().ToList(); });
-            return topla.Result;
+            return Task.Run(() => { return  GetAll(p => rowid.Contains(p.ROW_ID ?? -1)).AsParallel().ToList(); }).Result;
         
 
 

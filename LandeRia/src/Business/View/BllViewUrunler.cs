@@ -15,11 +15,11 @@ namespace LandeRia.Business.View
         {
             using A_MODEL Db = new A_MODEL(BaseRepository.conStr);
             Db.Database.CommandTimeout = 0;
-            string totalstr = customWhereQery == 0 ? "WHERE (PRICE = 0 OR PRICE IS NULL) " : customWhereQery == 1 ? "WHERE (PRICE != 0 AND PRICE IS NOT NULL) " : "";
-            var id = Db.Database.SqlQuery<BRC_001_01_ITEMS>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging  @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery", new SqlParameter("@PageSize", sayfadakiverisayisi), new SqlParameter("@PageIndex", pageindex), new SqlParameter("@Total", Total), new SqlParameter("@CustomWhereQuery", totalstr), new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ITEMS")).AsParallel().ToList();
+            string whereKosulu = customWhereQery == 0 ? "WHERE (PRICE = 0 OR PRICE IS NULL) " : customWhereQery == 1 ? "WHERE (PRICE != 0 AND PRICE IS NOT NULL) " : "";
+            var urunler = Db.Database.SqlQuery<BRC_001_01_ITEMS>("BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_Pagging  @PageIndex, @PageSize, @Total, @SelectView, @CustomWhereQuery", new SqlParameter("@PageSize", sayfadakiverisayisi), new SqlParameter("@PageIndex", pageindex), new SqlParameter("@Total", Total), new SqlParameter("@CustomWhereQuery", whereKosulu), new SqlParameter("@SelectView", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ITEMS")).AsParallel().ToList();
             Db.Database.CommandTimeout = 600;
 
-            return id;
+            return urunler;
         }
 
         public List<BRC_001_01_ITEMS> TumUrunler(int customWhereQery)
@@ -159,13 +159,12 @@ namespace LandeRia.Business.View
 
             using A_MODEL Db = new A_MODEL(BaseRepository.conStr);
             Db.Database.CommandTimeout = 0;
-            List<BRC_001_01_ITEMS> itemLIst = new List<BRC_001_01_ITEMS>();
 
-            var id = Db.Database.SqlQuery<BRC_001_01_ITEMS>("BRC_TABLE_VIEW_SEARCH  @TABLENAME, @SEARCHSTRING", new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ITEMS"), new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
+            var arama = Db.Database.SqlQuery<BRC_001_01_ITEMS>("BRC_TABLE_VIEW_SEARCH  @TABLENAME, @SEARCHSTRING", new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_ITEMS"), new SqlParameter("@SEARCHSTRING", aranan)).AsParallel().ToList();
             Db.Database.CommandTimeout = 600;
 
 
-            return id;
+            return arama;
         }
 
         public BRC_001_01_ITEMS EkleGuncelle(BRC_001_01_ITEMS item)

@@ -34,11 +34,11 @@ namespace LandeRia.Business.View
             ctx.Database.CommandTimeout = 600;
 
             return result;
-        }//#tamam
+        }
         public List<BRC_001_01_VARIANT> Tumvaryantlar(int customWhereQery)
         {
             return GetAll().ToList();
-        }//#tamam
+        }
         public List<BRC_001_01_VARIANT> VaryantId(List<long> rowid, int customWhereQery)
         {
             return GetAll(p => rowid.Contains(p.ROW_ID ?? -1)).ToList();
@@ -46,14 +46,14 @@ namespace LandeRia.Business.View
         public int varyantlarCount(int customWhereQery)
         {
             return Tumvaryantlar(customWhereQery).Count();
-        }//#tamam
+        }
         public List<BRC_001_01_VARIANT> varyantAra(string aranan)
         {
             using var ctx = new A_MODEL(conStr);
             ctx.Database.CommandTimeout = 0;
 
             #region Entity Kod Kalabablığı
-            var aranacakWord = ctx.Database.SqlQuery<BRC_001_01_VARIANT>("BRC_TABLE_VIEW_SEARCH" + "  @TABLENAME, @SEARCHSTRING",
+            var arama = ctx.Database.SqlQuery<BRC_001_01_VARIANT>("BRC_TABLE_VIEW_SEARCH" + "  @TABLENAME, @SEARCHSTRING",
                new SqlParameter("@TABLENAME", "BRC_" + firmaConfig.FirmaNo + "_" + firmaConfig.DonemNo + "_" + "VARIANT"), new SqlParameter("@SEARCHSTRING", aranan)
                ).AsParallel().ToList();
 
@@ -61,9 +61,9 @@ namespace LandeRia.Business.View
 
             ctx.Database.CommandTimeout = 600;
 
-            return aranacakWord;
+            return arama;
 
-        }//#tamam
+        }
         public BRC_001_01_VARIANT EkleGuncelle(BRC_001_01_VARIANT varyant)
         {
 
@@ -80,12 +80,12 @@ namespace LandeRia.Business.View
 
 
             return varyant;
-        }//#tamam
+        }
         public void Sil(int varyantID)
         {
             BRC_001_01_VARIANT varyant = new BRC_001_01_VARIANT();
             varyant.VARIANTID = varyantID;
             Delete(varyant);
-        }//#tamam
+        }
     }
 }

@@ -6,9 +6,9 @@ namespace LandeRia.Business.View
 {
     public class Bll_LG_001_CAMPAIGN : BllBaseAbstract<LG_001_CAMPAIGN>
     {
-        public LG_001_CAMPAIGN kampanyalar(int log)
+        public LG_001_CAMPAIGN kampanyalar(int logicalRef)
         {
-            return GetAll(x => x.LOGICALREF == log).AsParallel().FirstOrDefault();
+            return GetAll(x => x.LOGICALREF == logicalRef).AsParallel().FirstOrDefault();
         }
         public LG_001_CAMPAIGN EkleGuncelle(dynamic kampanya)
         {

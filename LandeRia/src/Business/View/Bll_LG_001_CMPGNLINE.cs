@@ -6,9 +6,9 @@ namespace LandeRia.Business.View
 {
     public class Bll_LG_001_CMPGNLINE : BllBaseAbstract<LG_001_CMPGNLINE>
     {
-        public LG_001_CMPGNLINE kampanyalar(int log)
+        public LG_001_CMPGNLINE kampanyalar(int logicalRef)
         {
-            return GetAll(x => x.LOGICALREF == log).AsParallel().FirstOrDefault();
+            return GetAll(x => x.LOGICALREF == logicalRef).AsParallel().FirstOrDefault();
         }
         public LG_001_CMPGNLINE EkleGuncelle(dynamic kampanya)
         {
