@@ -47,7 +47,7 @@ namespace BrabeNor
                 // case only sets IsComplated to false.
                 switch (dataType.Name)
                 {
-                    case "BRC_001_01_ITEMS":
+                    case nameof(BRC_001_01_ITEMS):
                         // A null getData matches no case and falls to default.
                         switch (getData)
                         {
@@ -66,7 +66,7 @@ namespace BrabeNor
                                 saveCaptionData = "userCaptions_urunler.xml";
                                 // In a regular string literal "\\\\" is two backslash characters,
                                 // so this path has doubled separators between its folders.
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Ürünler";//ürün
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Ürünler";//ürün
                                 this.Name = "Urunler";
                                 this.Text = "Ürünler";
                                 labelControl1.Text = "Ürünler";
@@ -209,11 +209,11 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_VARIANT":
+                    case nameof(BRC_001_01_VARIANT):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Varyantlar";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Varyantlar";
                                 this.Name = "Varyantlar";
                                 this.Text = "Varyantlar";
                                 labelControl1.Text = "Varyantlar";
@@ -313,12 +313,12 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_CLCARD":
+                    case nameof(BRC_001_01_CLCARD):
                         switch (getData)
                         {
                             #region labelr
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Müşteriler";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Müşteriler";
                                 this.Name = "Musteriler";
                                 this.Text = "Müşteriler";
                                 labelControl1.Text = "Müşteriler";
@@ -413,11 +413,11 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_STFICHE":
+                    case nameof(BRC_001_01_STFICHE):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\İrsaliye";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\İrsaliye";
                                 this.Name = "Irsaliye";
                                 this.Text = "İrsaliye";
                                 labelControl1.Text = "İrsaliye";
@@ -535,11 +535,11 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_INVOICE":
+                    case nameof(BRC_001_01_INVOICE):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Faturalar";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Faturalar";
                                 this.Name = "Faturalar";
                                 this.Text = "Faturalar";
                                 labelControl1.Text = "Faturalar";
@@ -634,11 +634,11 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_SERILOT":
+                    case nameof(BRC_001_01_SERILOT):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\SeriLot";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\SeriLot";
                                 this.Name = "SeriLot";
                                 this.Text = "Seri / Lot";
                                 labelControl1.Text = "Seri / Lot";
@@ -731,11 +731,11 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_ORFICHE":
+                    case nameof(BRC_001_01_ORFICHE):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Siparişler";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Siparişler";
                                 this.Name = "Siparis";
                                 this.Text = "Sipariş";
                                 labelControl1.Text = "Sipariş";
@@ -832,11 +832,11 @@ namespace BrabeNor
                     // Purchased goods reuse the product caption translation (TRUrunler), and their
                     // "design" request uses the product label report. Their files, flag and
                     // check-state setting are still their own.
-                    case "BRC_001_01_SATILAN_URUNLER":
+                    case nameof(BRC_001_01_SATILAN_URUNLER):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Satılan Ürünler";//ürün
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Satılan Ürünler";//ürün
                                 this.Name = "Satin";
                                 this.Text = "Satın Alınan Ürünler";
                                 labelControl1.Text = "Satın Alınan Ürünler";
@@ -929,11 +929,11 @@ namespace BrabeNor
                         }
                         break;
 
-                    case "BRC_001_01_TUP_KIMLIK_KARTI":
+                    case nameof(BRC_001_01_TUP_KIMLIK_KARTI):
                         switch (getData)
                         {
                             case "load":
-                                folderPath = Designpatch.ToString() + "\\\\RalleNex\\\\Design\\\\Tüp";
+                                folderPath = programKlasoru + "\\\\RalleNex\\\\Design\\\\Tüp";
                                 this.Name = "Tup";
                                 this.Text = "Tüp";
                                 labelControl1.Text = "Tüp";

@@ -36,7 +36,7 @@ namespace BrabeNor
         private string saveCaptionData;
         private bool designData;
         private string folderPath;
-        private string Designpatch = AppDomain.CurrentDomain.BaseDirectory;
+        private string programKlasoru = AppDomain.CurrentDomain.BaseDirectory;
 
         private int PageSize = 250;
         private int aktifSayfa = 1;
@@ -56,20 +56,20 @@ namespace BrabeNor
         private List<Task> tasks = new List<Task>();
 
         private bool otoReload;
-        private HashSet<BRC_001_01_TUP_KIMLIK_KARTI> hashSet = new HashSet<BRC_001_01_TUP_KIMLIK_KARTI>();
+        private HashSet<BRC_001_01_TUP_KIMLIK_KARTI> isaretlenenKartlar = new HashSet<BRC_001_01_TUP_KIMLIK_KARTI>();
         private List<BRC_001_01_TUP_KIMLIK_KARTI> updatedData = new List<BRC_001_01_TUP_KIMLIK_KARTI>();
 
         private string strDefaultPrinter;
         private string fileExtension;
         private string param = "";
-        private int sabit;
+        private int koliSayisi;
 
-        private bool countHideSayfa;
-        private bool countHideTasarim;
-        private bool countHideYazdirma;
-        private bool countSayfa;
-        private bool countTasarim;
-        private bool countYazdirma;
+        private bool sayfaGizli;
+        private bool tasarimGizli;
+        private bool yazdirmaGizli;
+        private bool sayfaGosterildi;
+        private bool tasarimGosterildi;
+        private bool yazdirmaGosterildi;
         #endregion
 
         public frmUrunler(Type type)
@@ -252,7 +252,7 @@ namespace BrabeNor
             if (updatedData.Count > 0)
             {
                 Text = labelControl1.Text;
-                hashSet.Clear();
+                isaretlenenKartlar.Clear();
                 updatedData.Clear();
             }
         }

@@ -90,11 +90,11 @@ namespace BrabeNor
         /// </summary>
         string TurkishToEnglish(string name)
         {
-            Encoding EncodingWin1251 = Encoding.GetEncoding("Cyrillic");
+            Encoding EncodingCyrillic = Encoding.GetEncoding("Cyrillic");
             Encoding EncoingUTF8 = Encoding.UTF8;
             Byte[] UTF8Array = EncoingUTF8.GetBytes(name);
-            Byte[] NewArray = Encoding.Convert(EncoingUTF8, EncodingWin1251, UTF8Array);
-            name = EncodingWin1251.GetString(NewArray);
+            Byte[] NewArray = Encoding.Convert(EncoingUTF8, EncodingCyrillic, UTF8Array);
+            name = EncodingCyrillic.GetString(NewArray);
             return name;
         }
 
@@ -119,51 +119,51 @@ namespace BrabeNor
                 // so month 7 gives "7/" followed by the four-digit year.
                 DateTime SonTest = M_veri.SON_TEST_TARIHI ?? DateTime.Now;
                 DateTime GelecekTestTarihi = M_veri.GELECEK_TEST_TARIHI ?? DateTime.Now;
-                string sonucSonTest = (SonTest.Month.ToString() + "/" + SonTest.Year.ToString()).ToString();
-                string sonucGelecekTest = (GelecekTestTarihi.Month.ToString() + "/" + GelecekTestTarihi.Year.ToString()).ToString();
+                string sonucSonTest = SonTest.Month.ToString() + "/" + SonTest.Year.ToString();
+                string sonucGelecekTest = GelecekTestTarihi.Month.ToString() + "/" + GelecekTestTarihi.Year.ToString();
 
-                prn = System.IO.File.ReadAllText(tasarim.ToString()) ?? "";
+                prn = System.IO.File.ReadAllText(tasarim) ?? "";
                 // Each Replace is ordinal and case-sensitive and works on the output of the line
                 // before, so where one placeholder name begins another (TUP_STOK_ADI and
                 // TUP_STOK_ADI2, Speecode and Speecode2) the longer name is replaced first.
                 prn = prn.Replace("ROW_ID", M_veri.ROW_ID.ToString()) ?? "";
                 prn = prn.Replace("TupID", M_veri.ID.ToString()) ?? "";
                 prn = prn.Replace("TUP_STOK_ID", M_veri.TUP_STOK_ID.ToString()) ?? "";
-                prn = prn.Replace("HAREKET_MODUL_KODU", TurkishToEnglish(M_veri.HAREKET_MODUL_KODU ?? "")).ToString();
-                prn = prn.Replace("TUP_STOK_ADI2", TurkishToEnglish(M_veri.TUP_STOK_ADI2 ?? "")).ToString();
-                prn = prn.Replace("TUP_STOK_ADI3", TurkishToEnglish(M_veri.TUP_STOK_ADI3 ?? "")).ToString();
-                prn = prn.Replace("TUP_STOK_ADI", TurkishToEnglish(M_veri.TUP_STOK_ADI ?? "")).ToString();
-                prn = prn.Replace("ISLETME_BASINCI", TurkishToEnglish(M_veri.ISLETME_BASINCI ?? "")).ToString();
+                prn = prn.Replace("HAREKET_MODUL_KODU", TurkishToEnglish(M_veri.HAREKET_MODUL_KODU ?? ""));
+                prn = prn.Replace("TUP_STOK_ADI2", TurkishToEnglish(M_veri.TUP_STOK_ADI2 ?? ""));
+                prn = prn.Replace("TUP_STOK_ADI3", TurkishToEnglish(M_veri.TUP_STOK_ADI3 ?? ""));
+                prn = prn.Replace("TUP_STOK_ADI", TurkishToEnglish(M_veri.TUP_STOK_ADI ?? ""));
+                prn = prn.Replace("ISLETME_BASINCI", TurkishToEnglish(M_veri.ISLETME_BASINCI ?? ""));
 
-                prn = prn.Replace("Speecode2", TurkishToEnglish(M_veri.TUP_STOK_SPECODE2 ?? "")).ToString();
-                prn = prn.Replace("Speecode3", TurkishToEnglish(M_veri.TUP_STOK_SPECODE3 ?? "")).ToString();
-                prn = prn.Replace("Speecode4", TurkishToEnglish(M_veri.TUP_STOK_SPECODE4 ?? "")).ToString();
-                prn = prn.Replace("Speecode5", TurkishToEnglish(M_veri.TUP_STOK_SPECODE5 ?? "")).ToString();
-                prn = prn.Replace("Speecode", TurkishToEnglish(M_veri.TUP_STOK_SPECODE ?? "")).ToString();
+                prn = prn.Replace("Speecode2", TurkishToEnglish(M_veri.TUP_STOK_SPECODE2 ?? ""));
+                prn = prn.Replace("Speecode3", TurkishToEnglish(M_veri.TUP_STOK_SPECODE3 ?? ""));
+                prn = prn.Replace("Speecode4", TurkishToEnglish(M_veri.TUP_STOK_SPECODE4 ?? ""));
+                prn = prn.Replace("Speecode5", TurkishToEnglish(M_veri.TUP_STOK_SPECODE5 ?? ""));
+                prn = prn.Replace("Speecode", TurkishToEnglish(M_veri.TUP_STOK_SPECODE ?? ""));
 
                 prn = prn.Replace("HAREKET_GIRIS_CIKIS", TurkishToEnglish(M_veri.HAREKET_GIRIS_CIKIS.ToString() ?? ""));
-                prn = prn.Replace("ACIKLAMA", TurkishToEnglish(M_veri.ACIKLAMA ?? "")).ToString();
-                prn = prn.Replace("HAREKET_DURUM_ADI", TurkishToEnglish(M_veri.HAREKET_DURUM_ADI ?? "")).ToString();
-                prn = prn.Replace("EK_BARKOD", TurkishToEnglish(M_veri.EK_BARKOD ?? "")).ToString();
+                prn = prn.Replace("ACIKLAMA", TurkishToEnglish(M_veri.ACIKLAMA ?? ""));
+                prn = prn.Replace("HAREKET_DURUM_ADI", TurkishToEnglish(M_veri.HAREKET_DURUM_ADI ?? ""));
+                prn = prn.Replace("EK_BARKOD", TurkishToEnglish(M_veri.EK_BARKOD ?? ""));
                 prn = prn.Replace("SON_VERILIS_FIYATI", M_veri.SON_VERILIS_FIYATI.ToString()) ?? "";
 
 
                 prn = prn.Replace("SON_TEST_TARIHI", sonucSonTest);
                 prn = prn.Replace("SON_TEST_YAPAN_KURULUS", M_veri.SON_TEST_YAPAN_KURULUS.ToString()) ?? "";
-                prn = prn.Replace("TUP_AGIRLIK", TurkishToEnglish(M_veri.TUP_AGIRLIK ?? "")).ToString();
-                prn = prn.Replace("TUP_AKTIFLIK", TurkishToEnglish(M_veri.TUP_AKTIFLIK.ToString() ?? "")).ToString();
-                prn = prn.Replace("TUP_ET_KALINLIGI", TurkishToEnglish(M_veri.TUP_ET_KALINLIGI ?? "")).ToString();
-                prn = prn.Replace("TUP_SAHIBI_ALACAK", TurkishToEnglish(M_veri.TUP_SAHIBI_ALACAK.ToString() ?? "")).ToString();
-                prn = prn.Replace("TUP_SAHIBI_BORC", TurkishToEnglish(M_veri.TUP_SAHIBI_BORC.ToString() ?? "")).ToString();
+                prn = prn.Replace("TUP_AGIRLIK", TurkishToEnglish(M_veri.TUP_AGIRLIK ?? ""));
+                prn = prn.Replace("TUP_AKTIFLIK", TurkishToEnglish(M_veri.TUP_AKTIFLIK.ToString() ?? ""));
+                prn = prn.Replace("TUP_ET_KALINLIGI", TurkishToEnglish(M_veri.TUP_ET_KALINLIGI ?? ""));
+                prn = prn.Replace("TUP_SAHIBI_ALACAK", TurkishToEnglish(M_veri.TUP_SAHIBI_ALACAK.ToString() ?? ""));
+                prn = prn.Replace("TUP_SAHIBI_BORC", TurkishToEnglish(M_veri.TUP_SAHIBI_BORC.ToString() ?? ""));
                 // The owner name is cut to its first 25 characters so it fits the label field.
-                prn = prn.Replace("TUP_SAHIBI", TurkishToEnglish(((M_veri.TUP_SAHIBI ?? "").Length <= 25 ? M_veri.TUP_SAHIBI : M_veri.TUP_SAHIBI.Substring(0, 25)) ?? "")).ToString();
+                prn = prn.Replace("TUP_SAHIBI", TurkishToEnglish(((M_veri.TUP_SAHIBI ?? "").Length <= 25 ? M_veri.TUP_SAHIBI : M_veri.TUP_SAHIBI.Substring(0, 25)) ?? ""));
                 prn = prn.Replace("GELECEK_TEST_TARIHI", sonucGelecekTest);
                 prn = prn.Replace("URETIM_TARIHI", M_veri.URETIM_TARIHI.ToString()) ?? "";
                 prn = prn.Replace("URETICI_FIRMA_UNVAN", M_veri.URETICI_FIRMA_UNVAN.ToString()) ?? "";
                 prn = prn.Replace("SERI_NO_ENT", M_veri.SERI_NO_ENT.ToString()) ?? "";
                 prn = prn.Replace("SERI_NO_SANBAK", M_veri.SERI_NO_SANBAK.ToString()) ?? "";
                 prn = prn.Replace("SERI_NO_URETICI", M_veri.SERI_NO_URETICI.ToString()) ?? "";
-                prn = prn.Replace("SERI_NO", TurkishToEnglish(M_veri.SERI_NO ?? "")).ToString();
+                prn = prn.Replace("SERI_NO", TurkishToEnglish(M_veri.SERI_NO ?? ""));
                 prn = prn.Replace("SON_DURUM_MUSTERI", M_veri.SON_DURUM_MUSTERI.ToString()) ?? "";
 
             }
@@ -172,41 +172,41 @@ namespace BrabeNor
                 MELVEREX.Model.BRC_001_01_ITEMS x = JsonConvert.DeserializeObject<MELVEREX.Model.BRC_001_01_ITEMS>(JsonConvert.SerializeObject(row, Newtonsoft.Json.Formatting.Indented));
                 sonuc = true;
 
-                prn = System.IO.File.ReadAllText(tasarim.ToString()) ?? "";
+                prn = System.IO.File.ReadAllText(tasarim) ?? "";
                 // Replacement order matters here as well: Name runs after Name2..Name4 and UnitName,
                 // Speecode after Speecode2..5 and Code after MarkCode, ClientCode, CyphCode and
                 // GrpCode, because each Replace sees the text the previous one produced.
                 prn = prn.Replace("Row_ID", x.ROW_ID.ToString()) ?? "";
                 prn = prn.Replace("ItemLog", x.LOGICALREF.ToString()) ?? "";
-                prn = prn.Replace("Name2", TurkishToEnglish(x.NAME2 ?? "")).ToString();
-                prn = prn.Replace("Name3", TurkishToEnglish(x.NAME3 ?? "")).ToString();
-                prn = prn.Replace("Name4", TurkishToEnglish(x.NAME4 ?? "")).ToString();
-                prn = prn.Replace("StGrpcode", TurkishToEnglish(x.STGRPCODE ?? "")).ToString();
-                prn = prn.Replace("Speecode2", TurkishToEnglish(x.SPECODE2 ?? "")).ToString();
-                prn = prn.Replace("Speecode3", TurkishToEnglish(x.SPECODE3 ?? "")).ToString();
-                prn = prn.Replace("Speecode4", TurkishToEnglish(x.SPECODE4 ?? "")).ToString();
-                prn = prn.Replace("Speecode5", TurkishToEnglish(x.SPECODE5 ?? "")).ToString();
-                prn = prn.Replace("Speecode", TurkishToEnglish(x.SPECODE ?? "")).ToString();
+                prn = prn.Replace("Name2", TurkishToEnglish(x.NAME2 ?? ""));
+                prn = prn.Replace("Name3", TurkishToEnglish(x.NAME3 ?? ""));
+                prn = prn.Replace("Name4", TurkishToEnglish(x.NAME4 ?? ""));
+                prn = prn.Replace("StGrpcode", TurkishToEnglish(x.STGRPCODE ?? ""));
+                prn = prn.Replace("Speecode2", TurkishToEnglish(x.SPECODE2 ?? ""));
+                prn = prn.Replace("Speecode3", TurkishToEnglish(x.SPECODE3 ?? ""));
+                prn = prn.Replace("Speecode4", TurkishToEnglish(x.SPECODE4 ?? ""));
+                prn = prn.Replace("Speecode5", TurkishToEnglish(x.SPECODE5 ?? ""));
+                prn = prn.Replace("Speecode", TurkishToEnglish(x.SPECODE ?? ""));
                 prn = prn.Replace("Vat", TurkishToEnglish(x.VAT.ToString() ?? ""));
-                prn = prn.Replace("Description", TurkishToEnglish(x.DESCR ?? "")).ToString();
-                prn = prn.Replace("MarkCode", TurkishToEnglish(x.MARKCODE ?? "")).ToString();
-                prn = prn.Replace("UnitName", TurkishToEnglish(x.BIRIMSETNAME ?? "")).ToString();
-                prn = prn.Replace("Name", TurkishToEnglish(x.NAME ?? "")).ToString();
-                prn = prn.Replace("Barcode", TurkishToEnglish(x.BARCODE ?? "")).ToString();
+                prn = prn.Replace("Description", TurkishToEnglish(x.DESCR ?? ""));
+                prn = prn.Replace("MarkCode", TurkishToEnglish(x.MARKCODE ?? ""));
+                prn = prn.Replace("UnitName", TurkishToEnglish(x.BIRIMSETNAME ?? ""));
+                prn = prn.Replace("Name", TurkishToEnglish(x.NAME ?? ""));
+                prn = prn.Replace("Barcode", TurkishToEnglish(x.BARCODE ?? ""));
                 prn = prn.Replace("Price", x.PRICE.ToString()) ?? "";
                 prn = prn.Replace("Currency", x.CURCODE.ToString()) ?? "";
                 prn = prn.Replace("CapiblockModifiedDate", x.CAPIBLOCK_MODIFIEDDATE.ToString()) ?? "";
-                prn = prn.Replace("ClientCode", TurkishToEnglish(x.CLIENTCODE ?? "")).ToString();
-                prn = prn.Replace("ClSpecode2", TurkishToEnglish(x.CLSPECODE2 ?? "")).ToString();
-                prn = prn.Replace("ClSpecode3", TurkishToEnglish(x.CLSPECODE3 ?? "")).ToString();
-                prn = prn.Replace("ClSpecode", TurkishToEnglish(x.CLSPECODE ?? "")).ToString();
-                prn = prn.Replace("CyphCode", TurkishToEnglish(x.CYPHCODE ?? "")).ToString();
-                prn = prn.Replace("GrpCode", TurkishToEnglish(x.GRPCODE ?? "")).ToString();
-                prn = prn.Replace("Code", TurkishToEnglish(x.CODE ?? "")).ToString();
+                prn = prn.Replace("ClientCode", TurkishToEnglish(x.CLIENTCODE ?? ""));
+                prn = prn.Replace("ClSpecode2", TurkishToEnglish(x.CLSPECODE2 ?? ""));
+                prn = prn.Replace("ClSpecode3", TurkishToEnglish(x.CLSPECODE3 ?? ""));
+                prn = prn.Replace("ClSpecode", TurkishToEnglish(x.CLSPECODE ?? ""));
+                prn = prn.Replace("CyphCode", TurkishToEnglish(x.CYPHCODE ?? ""));
+                prn = prn.Replace("GrpCode", TurkishToEnglish(x.GRPCODE ?? ""));
+                prn = prn.Replace("Code", TurkishToEnglish(x.CODE ?? ""));
                 prn = prn.Replace("BegDate", x.BEGDATE.ToString()) ?? "";
                 prn = prn.Replace("EndDate", x.ENDDATE.ToString()) ?? "";
                 prn = prn.Replace("Branch", x.BRANCH.ToString()) ?? "";
-                prn = prn.Replace("CltRadıngGrp", TurkishToEnglish(x.CLTRADINGGRP ?? "")).ToString();
+                prn = prn.Replace("CltRadıngGrp", TurkishToEnglish(x.CLTRADINGGRP ?? ""));
                 prn = prn.Replace("Incvat", x.INCVAT.ToString()) ?? "";
                 prn = prn.Replace("Ptype", x.PTYPE.ToString()) ?? "";
                 prn = prn.Replace("Priotiy", x.PRIORITY.ToString()) ?? "";
@@ -232,7 +232,7 @@ namespace BrabeNor
         public static bool SendStringToPrinter(string szPrinterName, string szString)
         {
 
-            string logPath = AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\\\Logs";
+            string logPath = AppDomain.CurrentDomain.BaseDirectory + "\\\\Logs";
             if (!System.IO.Directory.Exists(logPath))
             {
                 System.IO.Directory.CreateDirectory(logPath);
@@ -264,7 +264,7 @@ namespace BrabeNor
         public static bool SendBytesToPrinter(string szPrinterName, IntPtr pBytes, Int32 dwCount, string docname)
         {
 
-            string logPath = AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\\\Logs";
+            string logPath = AppDomain.CurrentDomain.BaseDirectory + "\\\\Logs";
             if (!System.IO.Directory.Exists(logPath))
             {
                 System.IO.Directory.CreateDirectory(logPath);
@@ -322,7 +322,7 @@ namespace BrabeNor
 
         }
 
-        private void txtAdet_KeyPress_1(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void txtAdet_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // Control characters pass so that Backspace still works. KeyPress does not filter
             // pasted text.
@@ -358,7 +358,7 @@ namespace BrabeNor
                     PageSize = Convert.ToInt32(txtVerisayisi.Text);
                     // The total row count comes from the label text, so that label must hold a
                     // valid integer before Enter is pressed.
-                    PopulatePager(Int64.Parse(lblKayitSayisi.Text), (int)aktifSayfa);
+                    PopulatePager(Int64.Parse(lblKayitSayisi.Text), aktifSayfa);
                 }
                 // The raw text is saved as typed, including values of zero or below.
                 ZenBarcode.Properties.Settings.Default.sayfadakiVeriSayisi = txtVerisayisi.Text;
@@ -373,7 +373,6 @@ namespace BrabeNor
                 // Cancel the running load and wait for it before disposing its token source, so
                 // the task never touches a disposed source. The wait blocks the UI thread until
                 // that task ends, and a fresh source is then made for the next load.
-                var task = token;
                 tokenSource.Cancel();
                 tasks[0].Wait(CancellationToken.None);
                 tokenSource.Dispose();
@@ -391,7 +390,6 @@ namespace BrabeNor
         {
             if (e.KeyData == Keys.F5)
             {
-                var task = token;
                 tokenSource.Cancel();
                 tasks[0].Wait(CancellationToken.None);
                 tokenSource.Dispose();
@@ -404,7 +402,6 @@ namespace BrabeNor
         {
             if (e.KeyData == Keys.F5)
             {
-                var task = token;
                 tokenSource.Cancel();
                 tasks[0].Wait(CancellationToken.None);
                 tokenSource.Dispose();
@@ -417,7 +414,6 @@ namespace BrabeNor
         {
             if (e.KeyData == Keys.F5)
             {
-                var task = token;
                 tokenSource.Cancel();
                 tasks[0].Wait(CancellationToken.None);
                 tokenSource.Dispose();

@@ -46,9 +46,9 @@ namespace BrabeNor
 
                                 // The dynamic grid row is turned into ZEN_TUP_KIMLIK_KARTI by a
                                 // JSON round trip, which matches the two types by property name.
-                                var dataq = JsonConvert.DeserializeObject<ZEN_TUP_KIMLIK_KARTI>(JsonConvert.SerializeObject(f));
+                                var kart = JsonConvert.DeserializeObject<ZEN_TUP_KIMLIK_KARTI>(JsonConvert.SerializeObject(f));
 
-                                new BllZenTupKimlikKarti().EkleGuncelle(dataq);
+                                new BllZenTupKimlikKarti().EkleGuncelle(kart);
 
                                 updatedData.Add(f);
                             }
@@ -102,16 +102,16 @@ namespace BrabeNor
         private PageCalculate sayfaHesapla()
         {
             var _model = new PageCalculate();
-            var pageCount = string.IsNullOrEmpty(txtSayfaLimit.Text) ? 5 : int.Parse(txtSayfaLimit.Text);
+            var pageSpan = string.IsNullOrEmpty(txtSayfaLimit.Text) ? 5 : int.Parse(txtSayfaLimit.Text);
             // Example: 230 records at 50 per page gives 4.6, rounded up to 5 pages. With a page
             // limit of 3, endIndex is 3. An empty limit box means 5.
             decimal tplPageCount = ((decimal)long.Parse(lblKayitSayisi.Text) / Convert.ToDecimal(int.Parse(txtVerisayisi.Text)));
             var actualpageCount = (long)Math.Ceiling((double)tplPageCount);
-            var endInt = actualpageCount > pageCount ? pageCount : actualpageCount;
+            var endInt = actualpageCount > pageSpan ? pageSpan : actualpageCount;
 
             _model.pageCount = actualpageCount;
             _model.endIndex = endInt;
-            _model.pageSpan = pageCount;
+            _model.pageSpan = pageSpan;
             _model.dblPageCount = (double)tplPageCount;
             return _model;
         }

@@ -34,7 +34,7 @@ namespace BrabeNor
             {
                 // The flag keeps the controls from being moved again while they are already
                 // collapsed.
-                if (countHideTasarim == false)
+                if (tasarimGizli == false)
                 {
                     btnTasarimIslemleri.Visible = true;
                     // Adding a control to another Controls collection takes it out of its current
@@ -44,12 +44,12 @@ namespace BrabeNor
                     grpBtnDesign.Size = new System.Drawing.Size(65, 35);
                     grpBtnDesign.Dock = System.Windows.Forms.DockStyle.Bottom;
                     grpOptionsDesign.Dock = System.Windows.Forms.DockStyle.Top;
-                    countHideTasarim = true;
+                    tasarimGizli = true;
                 }
             }
             else
             {
-                if (countHideTasarim == true)
+                if (tasarimGizli == true)
                 {
                     btnTasarimIslemleri.Visible = false;
                     groupControl1.Controls.Add(grpOptionsDesign);
@@ -65,7 +65,7 @@ namespace BrabeNor
                     // The overflow panel is closed so it does not stay open after its content has
                     // been moved back.
                     groupData.Visible = false;
-                    countHideTasarim = false;
+                    tasarimGizli = false;
                 }
             }
 
@@ -74,7 +74,7 @@ namespace BrabeNor
         {
             if (gizle == true)
             {
-                if (countHideYazdirma == false)
+                if (yazdirmaGizli == false)
                 {
                     btnYazdirmaIslemleri.Visible = true;
                     tempGr.Controls.Add(grpOptionsPrint);
@@ -88,12 +88,12 @@ namespace BrabeNor
                     btnYazdir.Dock = System.Windows.Forms.DockStyle.Left;
                     btnHizli.Dock = System.Windows.Forms.DockStyle.Left;
                     grpOptionsPrint.Dock = System.Windows.Forms.DockStyle.Left;
-                    countHideYazdirma = true;
+                    yazdirmaGizli = true;
                 }
             }
             else
             {
-                if (countHideYazdirma == true)
+                if (yazdirmaGizli == true)
                 {
                     btnYazdirmaIslemleri.Visible = false;
                     groupControl1.Controls.Add(grpOptionsPrint);
@@ -112,7 +112,7 @@ namespace BrabeNor
                     btnHizli.Dock = System.Windows.Forms.DockStyle.Right;
                     grpOptionsPrint.Dock = System.Windows.Forms.DockStyle.Right;
                     groupData.Visible = false;
-                    countHideYazdirma = false;
+                    yazdirmaGizli = false;
                 }
             }
 
@@ -131,41 +131,41 @@ namespace BrabeNor
                     if (ClientSize.Width < 795)
                     {
                         tasarimGizleGoster(true);
-                        countTasarim = false;
+                        tasarimGosterildi = false;
                         if (ClientSize.Width < 610)
                         {
                             yazdirmaGizleGoster(true);
-                            countYazdirma = false;
+                            yazdirmaGosterildi = false;
                         }
-                        else if (ClientSize.Width > 610 && countYazdirma == false)
+                        else if (ClientSize.Width > 610 && yazdirmaGosterildi == false)
                         {
                             yazdirmaGizleGoster(false);
-                            countYazdirma = true;
+                            yazdirmaGosterildi = true;
                         }
                     }
-                    else if (ClientSize.Width > 795 && countTasarim == false)
+                    else if (ClientSize.Width > 795 && tasarimGosterildi == false)
                     {
                         tasarimGizleGoster(false);
-                        countTasarim = true;
+                        tasarimGosterildi = true;
                     }
                     // Cleared on every narrow resize so that widening past 1105 restores the
                     // toolbar once.
-                    countSayfa = false;
+                    sayfaGosterildi = false;
                 }
-                else if (ClientSize.Width > 1105 && countSayfa == false)
+                else if (ClientSize.Width > 1105 && sayfaGosterildi == false)
                 {
 
-                    if (ClientSize.Width > 795 && countTasarim == false)
+                    if (ClientSize.Width > 795 && tasarimGosterildi == false)
                     {
                         tasarimGizleGoster(false);
-                        countTasarim = true;
+                        tasarimGosterildi = true;
                     }
-                    if (ClientSize.Width > 610 && countYazdirma == false)
+                    if (ClientSize.Width > 610 && yazdirmaGosterildi == false)
                     {
                         yazdirmaGizleGoster(false);
                     }
                     sayfaGizleGoster(false);
-                    countSayfa = true;
+                    sayfaGosterildi = true;
                 }
                 // The page buttons are re-centred after every resize so they follow the new width.
                 if (Sayfalar.Controls != null)
@@ -278,15 +278,14 @@ namespace BrabeNor
         /// </summary>
         private void PopulatePager(Int64 recordCount, int currentPage)
         {
-            RalleNex.Class.PageCalculate pageCalculate = new RalleNex.Class.PageCalculate();
-            pageCalculate = sayfaHesapla();
+            RalleNex.Class.PageCalculate pageCalculate = sayfaHesapla();
             this.pages.Clear();
             Int64 pageCount = pageCalculate.pageCount;
             Int64 startIndex;
             Int64 endIndex = pageCalculate.endIndex;
-            int tempendIndex = pageCalculate.pageSpan;
-            startIndex = currentPage > 1 && (currentPage + tempendIndex - 1) < tempendIndex ? currentPage : 1;
-            if (currentPage > (tempendIndex % 2))
+            int pageSpan = pageCalculate.pageSpan;
+            startIndex = currentPage > 1 && (currentPage + pageSpan - 1) < pageSpan ? currentPage : 1;
+            if (currentPage > (pageSpan % 2))
             {
                 if (currentPage == 2)
                 {
@@ -299,11 +298,11 @@ namespace BrabeNor
             }
             else
             {
-                endIndex = ((tempendIndex - currentPage) + 1);
+                endIndex = ((pageSpan - currentPage) + 1);
             }
-            if (endIndex - (tempendIndex - 1) > startIndex)
+            if (endIndex - (pageSpan - 1) > startIndex)
             {
-                startIndex = endIndex - (tempendIndex - 1);
+                startIndex = endIndex - (pageSpan - 1);
             }
             if (endIndex > pageCount)
             {
@@ -311,7 +310,7 @@ namespace BrabeNor
             }
             // This recomputation overrides the earlier startIndex, so the window always ends at
             // endIndex and holds pageSpan entries, or fewer when there are not that many pages.
-            startIndex = (endIndex - tempendIndex + 1) > 0 ? ((endIndex - tempendIndex) + 1) : 1;
+            startIndex = (endIndex - pageSpan + 1) > 0 ? ((endIndex - pageSpan) + 1) : 1;
             // "İlk" and "<<" appear only when the current page is not page 1.
             if (currentPage != 1)
             {
@@ -372,8 +371,6 @@ namespace BrabeNor
         private void DesignerHost_LoadComplete(object sender, EventArgs e)
         {
             XRDesignPanel panel = ((System.ComponentModel.Design.IDesignerHost)sender).GetService(typeof(XRDesignPanel)) as XRDesignPanel;
-            //You can get a report being designed from the current designer panel - panel.Report
-            XtraReport report = panel.Report;
             panel.FileName = "BarkodTasarımı";
             // Resetting the state marks the freshly loaded design as unmodified.
             panel.ReportState = ReportState.None;
@@ -400,20 +397,20 @@ namespace BrabeNor
             string[] divideValue = txt.Split('/');
             if (divideValue.Length > 1)
             {
-                sabit = int.Parse(divideValue[1]);
-                for (int i = int.Parse(divideValue[0]); i <= sabit + 1; i++)
+                koliSayisi = int.Parse(divideValue[1]);
+                for (int i = int.Parse(divideValue[0]); i <= koliSayisi + 1; i++)
                 {
                     // The design is reloaded from file on every pass, so each print carries only
                     // its own AMOUNT value. Each job also uses the copy count from txtAdet.
                     using XtraReport rpr = DevExpress.XtraReports.UI.XtraReport.FromFile(cbTasarim.SelectedValue.ToString(), true);
                     rpr.PrintingSystem.StartPrint += new PrintDocumentEventHandler(PrintingSystem_StartPrint);
-                    Parametre(rpr, i, sabit);
+                    Parametre(rpr, i, koliSayisi);
                     rpr.DataSource = source;
                     rpr.Print(strDefaultPrinter);
                 }
             }
         }
-        private void Parametre(DevExpress.XtraReports.UI.XtraReport rpr, int param1, int param2)
+        private void Parametre(DevExpress.XtraReports.UI.XtraReport rpr, int koliNo, int toplamKoli)
         {
             // All parameters are cleared, so a design can rely only on the AMOUNT string set here.
             rpr.Parameters.Clear();
@@ -424,31 +421,31 @@ namespace BrabeNor
             rpr.Parameters.Add(par);
             // Any value past total becomes the closing "total KOLI" label instead of a numbered
             // one.
-            if (param1 <= param2)
+            if (koliNo <= toplamKoli)
             {
-                rpr.Parameters["AMOUNT"].Value = (param1 + "/" + param2);
+                rpr.Parameters["AMOUNT"].Value = (koliNo + "/" + toplamKoli);
             }
             else
             {
-                rpr.Parameters["AMOUNT"].Value = (param2 + " KOLI");
+                rpr.Parameters["AMOUNT"].Value = (toplamKoli + " KOLI");
             }
 
         }
         #endregion
         #region Yordamcılar
-        private void ColumnFilter(Action data = null)
+        private void ColumnFilter(Action basliklariUygula = null)
         {
             System.Data.DataTable tempDt = new System.Data.DataTable();
             tempDt.Columns.Add("FieldName");
             tempDt.Columns.Add("FieldCaption");
-            if (data != null)
+            if (basliklariUygula != null)
             {
                 // The first column's caption is forced to ROW_ID and the callback runs before each
                 // row is read, so the list shows the resulting captions.
                 for (int count = 0; count < gridView1.Columns.Count; count++)
                 {
                     gridView1.Columns[0].Caption = "ROW_ID";
-                    data();
+                    basliklariUygula();
                     tempDt.Rows.Add(gridView1.Columns[count].FieldName, gridView1.Columns[count].Caption);
                 }
                 checkedListBoxControl1.DataSource = tempDt;
@@ -488,7 +485,7 @@ namespace BrabeNor
         {
             // Lists .repx and .prn files from the Design\Tüp folder under the application
             // directory.
-            var files = BrabeNor.Class.EnumClass.GetFilesByExtensions(Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\\\RalleNex\\\\Design\\\\Tüp"), ".repx", ".prn");
+            var files = BrabeNor.Class.EnumClass.GetFilesByExtensions(Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "\\\\RalleNex\\\\Design\\\\Tüp"), ".repx", ".prn");
             cbTasarim.DisplayMember = "Name";
             cbTasarim.ValueMember = "FullName";
             cbTasarim.DataSource = files.ToList();
@@ -641,7 +638,6 @@ namespace BrabeNor
                 // is then created so the new load is not started with an already cancelled token.
                 if (refreshData == true && tasks.Count() > 0)
                 {
-                    var tempToken = token;
                     tokenSource.Cancel();
                     // CancellationToken.None keeps the wait itself from being cancelled.
                     tasks[0].Wait(CancellationToken.None);
@@ -667,7 +663,7 @@ namespace BrabeNor
             }
             // Each record type keeps its own setting. Other types save nothing, though Save still
             // runs.
-            switch (dataTypeS.Name.ToString())
+            switch (dataTypeS.Name)
             {
                 case nameof(BRC_001_01_ITEMS):
                     Settings.Default.checkstateurun = tickedItems;

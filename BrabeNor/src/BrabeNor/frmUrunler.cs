@@ -38,10 +38,10 @@ namespace BrabeNor
                     {
                         foreach (var row in tupListesi)
                         {
-                            // A ROW_ID already in hashSet is skipped, so a row printed again
-                            // before the next reload is written only once. hashSet is cleared only
-                            // after an automatic reload.
-                            if (hashSet.Where(x => x.ROW_ID == row.ROW_ID).Count() == 0)
+                            // A ROW_ID already in isaretlenenKartlar is skipped, so a row printed
+                            // again before the next reload is written only once. isaretlenenKartlar
+                            // is cleared only after an automatic reload.
+                            if (isaretlenenKartlar.Where(x => x.ROW_ID == row.ROW_ID).Count() == 0)
                             {
                                 if (row.BARKOD_BASILDI != 1)
                                 {
@@ -54,9 +54,9 @@ namespace BrabeNor
                                     // The JSON round trip copies properties by matching name from
                                     // the view row into the table entity. Entity properties with
                                     // no matching name keep their defaults.
-                                    ZEN_TUP_KIMLIK_KARTI zEN_TUP_KIMLIK_KARTI = JsonConvert.DeserializeObject<ZEN_TUP_KIMLIK_KARTI>(JsonConvert.SerializeObject(row));
-                                    new BllZenTupKimlikKarti().EkleGuncelle(zEN_TUP_KIMLIK_KARTI);
-                                    hashSet.Add(row);
+                                    ZEN_TUP_KIMLIK_KARTI kart = JsonConvert.DeserializeObject<ZEN_TUP_KIMLIK_KARTI>(JsonConvert.SerializeObject(row));
+                                    new BllZenTupKimlikKarti().EkleGuncelle(kart);
+                                    isaretlenenKartlar.Add(row);
                                     updatedData.Add(row);
                                 }
                             }
@@ -93,7 +93,7 @@ namespace BrabeNor
 
                                 reloadData(true);
                                 Text = "Tüp";
-                                hashSet.Clear();
+                                isaretlenenKartlar.Clear();
                                 updatedData.Clear();
 
                                 splashScreenManager1.CloseWaitForm();
@@ -109,7 +109,7 @@ namespace BrabeNor
             }
         }
 
-        private void btnHizli_Click_1(object sender, EventArgs e)
+        private void btnHizli_Click(object sender, EventArgs e)
         {
             if (cbYazici.SelectedItem == null)
             {
@@ -128,33 +128,33 @@ namespace BrabeNor
             gridView1.SaveLayoutToXml("Data\\" + saveLayoutData);
             SaveColumnCaptionsToXml("Data\\" + saveCaptionData);
 
-            switch (dataTypeS.Name.ToString())
+            switch (dataTypeS.Name)
             {
-                case "BRC_001_01_ITEMS":
+                case nameof(BRC_001_01_ITEMS):
                     RalleNex.Properties.Settings.Default.UrunDesign = true;
                     break;
-                case "BRC_001_01_VARIANT":
+                case nameof(BRC_001_01_VARIANT):
                     RalleNex.Properties.Settings.Default.VariantDesign = true;
                     break;
-                case "BRC_001_01_CLCARD":
+                case nameof(BRC_001_01_CLCARD):
                     RalleNex.Properties.Settings.Default.MusteriDesign = true;
                     break;
-                case "BRC_001_01_STFICHE":
+                case nameof(BRC_001_01_STFICHE):
                     RalleNex.Properties.Settings.Default.IrsaliyeDesign = true;
                     break;
-                case "BRC_001_01_INVOICE":
+                case nameof(BRC_001_01_INVOICE):
                     RalleNex.Properties.Settings.Default.FaturaDesign = true;
                     break;
-                case "BRC_001_01_SERILOT":
+                case nameof(BRC_001_01_SERILOT):
                     RalleNex.Properties.Settings.Default.SeriDesign = true;
                     break;
-                case "BRC_001_01_ORFICHE":
+                case nameof(BRC_001_01_ORFICHE):
                     RalleNex.Properties.Settings.Default.SiparisDesign = true;
                     break;
-                case "BRC_001_01_SATILAN_URUNLER":
+                case nameof(BRC_001_01_SATILAN_URUNLER):
                     RalleNex.Properties.Settings.Default.SatinDesign = true;
                     break;
-                case "BRC_001_01_TUP_KIMLIK_KARTI":
+                case nameof(BRC_001_01_TUP_KIMLIK_KARTI):
                     RalleNex.Properties.Settings.Default.TupDesign = true;
                     break;
                 default:
@@ -252,8 +252,7 @@ namespace BrabeNor
             }
             lblSayfadakiKayitSayisiC.Text = gridView1.RowCount.ToString();
             // lblKayitSayisi must already hold the numeric total, or long.Parse throws.
-            var buRowCount = long.Parse(lblKayitSayisi.Text);
-            PopulatePager(buRowCount, pageIndex);
+            PopulatePager(long.Parse(lblKayitSayisi.Text), pageIndex);
 
             helper?.LoadSelectionViewInfo(dataTypeS);
         }
@@ -312,10 +311,10 @@ namespace BrabeNor
                             // txtAdet throws and is shown below.
                             for (int i = 0; i < int.Parse(txtAdet.Text); i++)
                             {
-                                foreach (var item2 in data)
+                                foreach (var item in data)
                                 {
                                     // When no printer is stored, the system default is used.
-                                    PrnYazdir(item2, this.strDefaultPrinter ?? defaultPrinter(), cbTasarim.SelectedValue.ToString(), dataTypeS);
+                                    PrnYazdir(item, this.strDefaultPrinter ?? defaultPrinter(), cbTasarim.SelectedValue.ToString(), dataTypeS);
                                 }
                             }
                             check = true;
@@ -421,9 +420,9 @@ namespace BrabeNor
                     {
                         for (int i = 0; i < int.Parse(txtAdet.Text); i++)
                         {
-                            foreach (var item2 in data)
+                            foreach (var item in data)
                             {
-                                PrnYazdir((dynamic)item2, this.strDefaultPrinter ?? defaultPrinter(), cbTasarim.SelectedValue.ToString(), dataTypeS);
+                                PrnYazdir((dynamic)item, this.strDefaultPrinter ?? defaultPrinter(), cbTasarim.SelectedValue.ToString(), dataTypeS);
                             }
                         }
                         check = true;
@@ -458,9 +457,9 @@ namespace BrabeNor
             // typed rows through a JSON round trip.
             if (check && dataTypeS == typeof(BRC_001_01_TUP_KIMLIK_KARTI))
             {
-                List<BRC_001_01_TUP_KIMLIK_KARTI> var = JsonConvert.DeserializeObject<List<BRC_001_01_TUP_KIMLIK_KARTI>>(JsonConvert.SerializeObject(data));
+                List<BRC_001_01_TUP_KIMLIK_KARTI> basilanKartlar = JsonConvert.DeserializeObject<List<BRC_001_01_TUP_KIMLIK_KARTI>>(JsonConvert.SerializeObject(data));
 
-                updateData(var);
+                updateData(basilanKartlar);
             }
             // Printed rows are dropped from the shared selection, and the label shows what is left
             // for this type.
@@ -475,7 +474,7 @@ namespace BrabeNor
         /// </summary>
         public void HizliYazdirma(List<BRC_001_01_TUP_KIMLIK_KARTI> tupListesi,string gelenTasarim,int miktar,string Yazıcı, bool update=false)
         {
-            string path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\\Logs";
+            string path = AppDomain.CurrentDomain.BaseDirectory + @"\\Logs";
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -500,9 +499,9 @@ namespace BrabeNor
                     {
                         if (Path.GetFileName(gelenTasarim).Split('.')[1] == "prn")
                         {
-                            foreach (var item2 in tupListesi)
+                            foreach (var item in tupListesi)
                             {
-                                PrnYazdir(item2,Yazıcı, gelenTasarim,dataTypeS);
+                                PrnYazdir(item,Yazıcı, gelenTasarim,dataTypeS);
                             }
                             File.AppendAllText(path + "\\Zen2OPrintLog.txt", "OK prn \n\n\n");
                         }
@@ -570,8 +569,7 @@ namespace BrabeNor
         {            
             if (Sayfalar.Controls != null)
                 Sayfalar.Controls.Clear();
-            int value = 0;
-            var adet = Math.Ceiling((decimal)(decimal)long.Parse(lblKayitSayisi.Text) / Convert.ToDecimal(PageSize));
+            var adet = Math.Ceiling((decimal)long.Parse(lblKayitSayisi.Text) / Convert.ToDecimal(PageSize));
             List<Button> buttons= new List<Button>();
             foreach (var page in pages)
             {
@@ -583,7 +581,6 @@ namespace BrabeNor
                 button.Font = new Font("Corbel", textSize);
                 button.Click += Page_Click;
                 Sayfalar.Controls.Add(button);
-                value++;
             }
 
             ctls.Clear();
@@ -599,7 +596,7 @@ namespace BrabeNor
 
         }
         /// <summary>
-        /// This has no effect when all records are shown. countHideSayfa makes each move happen
+        /// This has no effect when all records are shown. sayfaGizli makes each move happen
         /// once. Adding Sayfalar to another container takes it out of the previous one.
         /// </summary>
         private void sayfaGizleGoster(bool gizle)
@@ -608,16 +605,16 @@ namespace BrabeNor
             {
                 if (gizle)
                 {
-                    if (!countHideSayfa)
+                    if (!sayfaGizli)
                     {
                         tempGr.Controls.Add(Sayfalar);
                         btnSayfaGizle.Visible = true;
-                        countHideSayfa = true;
+                        sayfaGizli = true;
                     }
                 }
                 else
                 {
-                    if (countHideSayfa)
+                    if (sayfaGizli)
                     {
                         groupControl1.Controls.Add(Sayfalar);
                         Sayfalar.Location = new Point(273, 23);
@@ -629,7 +626,7 @@ namespace BrabeNor
                         Sayfalar.BringToFront();
                         btnSayfaGizle.Visible = false;
                         groupData.Visible = false;
-                        countHideSayfa = false;                        
+                        sayfaGizli = false;                        
                     }
                 }
             }
