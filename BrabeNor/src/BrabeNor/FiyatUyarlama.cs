@@ -27,9 +27,8 @@ namespace BrabeNor.Class
                     Properties.Settings.Default.client = new BllSlsman().Slsman(CLIENT_SLSMAN_REF).SingleOrDefault().SPECODE.ToString();
                 }
             }
-            catch (Exception a)
+            catch (Exception)
             {
-                string e = a.Message;
                 // Any failure, such as zero or several matching salesperson rows or a null code,
                 // leaves an empty code.
                 Properties.Settings.Default.client = "";

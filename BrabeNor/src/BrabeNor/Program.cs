@@ -26,10 +26,10 @@ namespace BrabeNor
             while (true)
             {
                 DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(new frmSpStart(), typeof(frmSpStart), true, true, false);
-                var s1 = new BllGiris();
+                var bllGiris = new BllGiris();
                 // Waits at most 40 seconds for the database to open. A timeout or a failed opening
                 // leads to the retry prompt.
-                var acilis = s1.openDatabaseMetod().ContinueWith(t => !t.IsFaulted && t.Result);
+                var acilis = bllGiris.openDatabaseMetod().ContinueWith(t => !t.IsFaulted && t.Result);
                 if (acilis.Wait(40000) && acilis.Result)
                 {
                     // The count includes this process, so more than one means another copy with
@@ -213,12 +213,10 @@ namespace BrabeNor
                 // The same struct is reused each pass; Add stores a copy, so later changes do not
                 // alter stored entries.
                 RowInfo rowInfo = new RowInfo();
-                int[] rowHandles = new int[] { };
                 // Add re-reads every selected row, any other action uses only the given handle.
                 // Refresh therefore matches neither branch below and changes nothing.
-                rowHandles = (action == System.ComponentModel.CollectionChangeAction.Add ? view.GetSelectedRows() : new int[] { index });
-                List<int> rowHandleList = rowHandles.ToList();
-                for (int i = 0; i < rowHandleList.Count; i++)
+                int[] rowHandles = (action == System.ComponentModel.CollectionChangeAction.Add ? view.GetSelectedRows() : new int[] { index });
+                for (int i = 0; i < rowHandles.Length; i++)
                 {
                     rowInfo.level = view.GetRowLevel(rowHandles[i]);
                     rowInfo.Id = view.GetRowCellValue(rowHandles[i], keyIdCol);

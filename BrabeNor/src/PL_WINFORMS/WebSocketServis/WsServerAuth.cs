@@ -34,7 +34,7 @@ namespace PL_WINFORMS.WebSocketServis
                     int MIKTAR = (int)(gelen.MIKTAR ?? 1);
                     string YAZICI = (string)(gelen.YAZICI ?? new frmUrunler(typeof(BRC_001_01_TUP_KIMLIK_KARTI)).defaultPrinter());
                     List<BRC_001_01_TUP_KIMLIK_KARTI> tupListesi = new List<BRC_001_01_TUP_KIMLIK_KARTI>();
-                    frmUrunler dll = new frmUrunler(typeof(BRC_001_01_TUP_KIMLIK_KARTI));
+                    frmUrunler frmTup = new frmUrunler(typeof(BRC_001_01_TUP_KIMLIK_KARTI));
                     if (ID > 0)
                     {
                         tupListesi = new BllViewTup().TupYazdir(ID).ToList();
@@ -45,7 +45,7 @@ namespace PL_WINFORMS.WebSocketServis
                     }
                     if (tupListesi.Count() != 0)
                     {
-                        dll.HizliYazdirma(tupListesi, TASARIM, MIKTAR,YAZICI,false);
+                        frmTup.HizliYazdirma(tupListesi, TASARIM, MIKTAR,YAZICI,false);
                         dynamic cevap = new
                         {
                             ISLEM = 600,
@@ -59,7 +59,7 @@ namespace PL_WINFORMS.WebSocketServis
                     else {
                         WsServerProvider prov = new WsServerProvider(frm);
                         prov.SendToClient("/tupBarkod", this.ID, "Yazdırılacak bir veri yok...");                        
-                        var dizin = $"{dizinAdres.ToString()}\\\\Logs";
+                        var dizin = $"{dizinAdres}\\\\Logs";
                         if (!Directory.Exists(dizin))
                         {
                             Directory.CreateDirectory(dizin);
@@ -71,7 +71,7 @@ namespace PL_WINFORMS.WebSocketServis
                 {
                     WsServerProvider prov = new WsServerProvider(frm);
                     prov.SendToClient("/tupBarkod", this.ID, "Bir hata ile karşılaşıldı... \n" + ex);
-                    var dizin = $"{dizinAdres.ToString()}\\\\Logs";
+                    var dizin = $"{dizinAdres}\\\\Logs";
                     if (!Directory.Exists(dizin))
                     {
                         Directory.CreateDirectory(dizin);
@@ -82,8 +82,8 @@ namespace PL_WINFORMS.WebSocketServis
 
             if (ISLEM == 601)
             {
-                frmUrunler dll = new frmUrunler(typeof(BRC_001_01_TUP_KIMLIK_KARTI));
-                string tasarim = dll.tasarimListesi();
+                frmUrunler frmTup = new frmUrunler(typeof(BRC_001_01_TUP_KIMLIK_KARTI));
+                string tasarim = frmTup.tasarimListesi();
                 WsServerProvider prov = new WsServerProvider(frm);
                 prov.SendToClient("/tupBarkod", this.ID, tasarim);
             }
