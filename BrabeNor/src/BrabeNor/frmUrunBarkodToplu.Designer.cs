@@ -245,8 +245,8 @@ namespace BrabeNor
             this.Controls.Add(this.groupControl1);
             this.Name = "frmUrunBarkodToplu";
             this.Text = "Barkod Atama";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmUrunler_FormClosed);
-            this.Load += new System.EventHandler(this.frmUrunler_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmUrunBarkodToplu_FormClosed);
+            this.Load += new System.EventHandler(this.frmUrunBarkodToplu_Load);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtVerisayısı.Properties)).EndInit();

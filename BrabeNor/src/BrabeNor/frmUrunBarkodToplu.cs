@@ -70,16 +70,16 @@ namespace BrabeNor
             };
         }
 
-        private void frmUrunler_Load(object sender, EventArgs e)
+        private void frmUrunBarkodToplu_Load(object sender, EventArgs e)
         {
-            Class.FiyatUyarlama client = new Class.FiyatUyarlama();
+            Class.FiyatUyarlama fiyatUyarlama = new Class.FiyatUyarlama();
 
             // Posted with BeginInvoke so this runs from the message loop after Load has returned.
             this.BeginInvoke(new Action(() =>
             {
                 if (Settings.Default.cbUyarlama)
                 {
-                    client.Client(Settings.Default.KullaniciBilgisi);
+                    fiyatUyarlama.Client(Settings.Default.KullaniciBilgisi);
                 }
                 else
                 {
@@ -109,8 +109,8 @@ namespace BrabeNor
                 // keeps a selection from an earlier opening from being assigned.
                 RefreshHelper.hashSet.Clear();
 
-                Class.TR c = new Class.TR();
-                c.TRUrunler(gridView1);
+                Class.TR tr = new Class.TR();
+                tr.TRUrunler(gridView1);
 
                 // lblKayitSayisi was filled by BindGrid. When every record fits on one page, the
                 // form switches to list mode and loads the full list.
@@ -411,9 +411,7 @@ namespace BrabeNor
             }
 
             // Satırların Id'lerini kullanarak ürünleri al
-            List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE> urunlerListBarcodeAssegin = new LandeRia.Business.View.BllViewUrunBarkod().UrunIdBarkodToplu(ids, Settings.Default.client);
-
-            return urunlerListBarcodeAssegin;
+            return new LandeRia.Business.View.BllViewUrunBarkod().UrunIdBarkodToplu(ids, Settings.Default.client);
         }
 
 
@@ -427,7 +425,6 @@ namespace BrabeNor
         {
             // Rename the current design panel like this. 
             XRDesignPanel panel = ((IDesignerHost)sender).GetService(typeof(XRDesignPanel)) as XRDesignPanel;
-            DevExpress.XtraReports.UI.XtraReport report = panel.Report;
             panel.FileName = "BarkodTasarımı";
 
             // Manually clear the design panel state since setting a new file name does not reset this panel state.
@@ -461,7 +458,7 @@ namespace BrabeNor
 
         }
 
-        private void frmUrunler_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmUrunBarkodToplu_FormClosed(object sender, FormClosedEventArgs e)
         {
 
             Dispose();
@@ -504,7 +501,7 @@ namespace BrabeNor
         {
             // Loaded once per call, so every candidate in the loops below is compared, as a
             // string, against this snapshot.
-            var SelectedItem = new BllViewUnitBarcode().TumBarkodlar(-1).ToList();
+            var barkodlar = new BllViewUnitBarcode().TumBarkodlar(-1).ToList();
 
             long lastBarcode = -1;
             long lastHamBarcode = -1;
@@ -529,17 +526,16 @@ namespace BrabeNor
                 string bar;
                 if (yeniBarkod.Length < 13)
                 {
-                    bar = yeniBarkod.ToString() + "000000000000";
+                    bar = yeniBarkod + "000000000000";
                 }
                 else
                 {
-                    bar = yeniBarkod.ToString();
+                    bar = yeniBarkod;
                 }
 
-                long b;
                 // Example: prefix "123" pads to "123000000000000", keeps "12300000000" and becomes
                 // base 123000000001.
-                b = long.Parse(bar.ToString().Substring(0, 11) + "1");
+                long baslangicBarkod = long.Parse(bar.Substring(0, 11) + "1");
 
                 string yeni;
                 bool tekrar;
@@ -550,7 +546,7 @@ namespace BrabeNor
                     // digit is computed.
                     if (barkodVar == true)
                     {
-                        b = b + 1;
+                        baslangicBarkod = baslangicBarkod + 1;
                         barkodVar = false;
                     }
                     // Indexes are 0-based. Odd positions carry weight 3 and even positions weight
@@ -563,7 +559,7 @@ namespace BrabeNor
                     // Paralel işlem: Çift sayılardaki toplama
                     Parallel.For(0, ciftHaneler.Count, i =>
                     {
-                        int haneDegeri = int.Parse(b.ToString("D12").ElementAt(ciftHaneler[i]).ToString());
+                        int haneDegeri = int.Parse(baslangicBarkod.ToString("D12").ElementAt(ciftHaneler[i]).ToString());
                         // Addition order does not matter, so Interlocked.Add is enough to keep the
                         // sum right across parallel iterations.
                         Interlocked.Add(ref toplamCift, haneDegeri);
@@ -572,7 +568,7 @@ namespace BrabeNor
                     // Paralel işlem: Tek sayılardaki toplama
                     Parallel.For(0, tekHaneler.Count, i =>
                     {
-                        int haneDegeri = int.Parse(b.ToString("D12").ElementAt(tekHaneler[i]).ToString());
+                        int haneDegeri = int.Parse(baslangicBarkod.ToString("D12").ElementAt(tekHaneler[i]).ToString());
                         Interlocked.Add(ref toplamTek, haneDegeri);
                     });
 
@@ -582,21 +578,21 @@ namespace BrabeNor
                     int toplam = (toplamCift * 3) + toplamTek;
 
                     // 5. Bu toplama yakın en yakın 10'un katı olan sayıyı ekle
-                    double nearestMultipleOf10 = Math.Ceiling((double.Parse(toplam.ToString()) / 10)) * 10;
+                    double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
                     // Example for 123000000001: the digits at indexes 1,3,…,11 sum to 3, and times
                     // 3 that gives 9. The digits at indexes 0,2,…,10 sum to 4, so the total is 13.
                     // The next multiple of 10 is 20, which makes the check digit 7 and the code
                     // 1230000000017. A total already divisible by 10 gives 0, so fark is always
                     // one digit and the code has 13 characters.
-                    int fark = int.Parse(nearestMultipleOf10.ToString()) - ((toplamCift * 3) + toplamTek);
+                    int fark = (int)nearestMultipleOf10 - ((toplamCift * 3) + toplamTek);
 
-                    hamBarcode = b;
-                    yeni = b.ToString("D12") + fark.ToString();
+                    hamBarcode = baslangicBarkod;
+                    yeni = baslangicBarkod.ToString("D12") + fark.ToString();
 
                     tekrar = false;
-                    foreach (var item in SelectedItem)
+                    foreach (var item in barkodlar)
                     {
-                        if (yeni.ToString() == item.BARCODE.ToString())
+                        if (yeni == item.BARCODE.ToString())
                         {
                             barkodVar = true;
                             tekrar = true;
@@ -621,8 +617,7 @@ namespace BrabeNor
                     // characters gives the next base, e.g. 123000000001 becomes 123000000002, with
                     // check digit 4 and code 1230000000024.
                     lastHamBarcode++;
-                    string aa = lastHamBarcode.ToString("D12");
-                    bar = aa.Substring(0, 12);
+                    bar = lastHamBarcode.ToString("D12").Substring(0, 12);
 
                     var ciftHaneler = new List<int> { 1, 3, 5, 7, 9, 11 };
                     var tekHaneler = new List<int> { 0, 2, 4, 6, 8, 10 };
@@ -632,14 +627,14 @@ namespace BrabeNor
                     // Paralel işlem: Çift sayılardaki toplama
                     Parallel.For(0, ciftHaneler.Count, i =>
                     {
-                        int haneDegeri = int.Parse(bar.ToString().ElementAt(ciftHaneler[i]).ToString());
+                        int haneDegeri = int.Parse(bar.ElementAt(ciftHaneler[i]).ToString());
                         Interlocked.Add(ref toplamCift, haneDegeri);
                     });
 
                     // Paralel işlem: Tek sayılardaki toplama
                     Parallel.For(0, tekHaneler.Count, i =>
                     {
-                        int haneDegeri = int.Parse(bar.ToString().ElementAt(tekHaneler[i]).ToString());
+                        int haneDegeri = int.Parse(bar.ElementAt(tekHaneler[i]).ToString());
                         Interlocked.Add(ref toplamTek, haneDegeri);
                     });
 
@@ -647,8 +642,8 @@ namespace BrabeNor
                     int toplam = (toplamCift * 3) + toplamTek;
 
                     // 5. Bu toplama yakın en yakın 10'un katı olan sayıyı ekle
-                    double nearestMultipleOf10 = Math.Ceiling((double.Parse(toplam.ToString()) / 10)) * 10;
-                    int fark = int.Parse(nearestMultipleOf10.ToString()) - ((toplamCift * 3) + toplamTek);
+                    double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
+                    int fark = (int)nearestMultipleOf10 - ((toplamCift * 3) + toplamTek);
 
                     hamBarcode = long.Parse(bar);
                     yeni = bar + fark.ToString();
@@ -659,9 +654,9 @@ namespace BrabeNor
                     if (lastBarcode.ToString() != yeni)
                     {
                         tekrar = false;
-                        foreach (var item in SelectedItem)
+                        foreach (var item in barkodlar)
                         {
-                            if (yeni.ToString() == item.BARCODE.ToString())
+                            if (yeni == item.BARCODE.ToString())
                             {
                                 tekrar = true;
                                 break;
@@ -694,9 +689,6 @@ namespace BrabeNor
 
             try
             {
-                var gridView = gridView1;
-                var selectedHandles = gridView.GetSelectedRows(); // Seçili satır handle'lari
-
                 // Seçili satırlardaki ürünleri al
                 List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE> urunList = secyaz();
 
@@ -715,14 +707,14 @@ namespace BrabeNor
 
 
                     // ean13 al
-                    string newEan13 = createEan13(barkod, gridView);
+                    string newEan13 = createEan13(barkod, gridView1);
 
                     // ean13 barkodu kullanılan barkodlara kaydet
-                    CreateEan13Barcode(newEan13, hamBarcode);
+                    KullanilanBarkodaKaydet(newEan13, hamBarcode);
 
                     // By this point createEan13 has set the hamBarcode field and
-                    // CreateEan13Barcode has logged the code in UsedBarcodes. That logged row is
-                    // what the next product's createEan13 call reads to continue the sequence.
+                    // KullanilanBarkodaKaydet has logged the code in UsedBarcodes. That logged row
+                    // is what the next product's createEan13 call reads to continue the sequence.
                     // Without it, each call would start again from the same point.
                     using (SqlConnection conn = new SqlConnection(constr2))
 
@@ -767,7 +759,7 @@ namespace BrabeNor
         /// Logs the code with its 12-digit base. createEan13 reads HamBarcode back by prefix to
         /// continue numbering. Returns the base unchanged.
         /// </summary>
-        private long CreateEan13Barcode(string ean13Barcode, long hamBarkod)
+        private long KullanilanBarkodaKaydet(string ean13Barcode, long hamBarkod)
         {
             using (SqlConnection conn = new SqlConnection(constr2))
             {

@@ -70,9 +70,8 @@ namespace BrabeNor
             };
         }
 
-        private void frmUrunler_Load(object sender, EventArgs e)
+        private void frmUrunBarkodVaryantlı_Load(object sender, EventArgs e)
         {
-            new Class.FiyatUyarlama();
             // The work is queued with BeginInvoke so it runs on the UI thread after Load returns.
             BeginInvoke(new Action(() =>
             {
@@ -172,8 +171,8 @@ namespace BrabeNor
             }
             else
             {
-                List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> item = new BllViewUrunBarkodVaryantlı().BarkodluUrunlerTopluListe(RalleNex.Properties.Settings.Default.client).ToList();
-                gridControl1.DataSource = item;
+                List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> list = new BllViewUrunBarkodVaryantlı().BarkodluUrunlerTopluListe(RalleNex.Properties.Settings.Default.client).ToList();
+                gridControl1.DataSource = list;
             }
         }
 
@@ -253,8 +252,8 @@ namespace BrabeNor
 
         void BindGrid(int pageIndex)
         {
-            List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> item = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().BarkodluUrunlerTopluSayfa(PageSize, pageIndex, RalleNex.Properties.Settings.Default.client).ToList();
-            gridControl1.DataSource = item;
+            List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> list = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().BarkodluUrunlerTopluSayfa(PageSize, pageIndex, RalleNex.Properties.Settings.Default.client).ToList();
+            gridControl1.DataSource = list;
 
             int recordCount = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().barkodTopluCount(RalleNex.Properties.Settings.Default.client);
             lblKayitSayisi.Text = recordCount.ToString();
@@ -359,12 +358,10 @@ namespace BrabeNor
             List<long> listSelect = new List<long>();
             foreach (var selected in RefreshHelper.hashSet)
             {
-                RefreshHelper.RowInfo rowInfo = selected;
-                listSelect.Add(Convert.ToInt64(rowInfo.Id));
+                listSelect.Add(Convert.ToInt64(selected.Id));
             }
             // Loads the rows whose Ids are held in the shared selection set.
-            List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> item = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().UrunIdBarkod(listSelect, RalleNex.Properties.Settings.Default.client);
-            return item;
+            return new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().UrunIdBarkod(listSelect, RalleNex.Properties.Settings.Default.client);
         }
         private void report_DesignerLoaded(object sender, DesignerLoadedEventArgs e)
         {
@@ -373,7 +370,6 @@ namespace BrabeNor
         void DesignerHost_LoadComplete(object sender, EventArgs e)
         {
             XRDesignPanel panel = (XRDesignPanel)((System.ComponentModel.Design.IDesignerHost)sender).GetService(typeof(XRDesignPanel));
-            XtraReport report = panel.Report;
             panel.FileName = "BarkodTasarımı";
             panel.ReportState = ReportState.None;
         }
@@ -406,7 +402,7 @@ namespace BrabeNor
 
         }
 
-        private void frmUrunler_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmUrunBarkodVaryantlı_FormClosed(object sender, FormClosedEventArgs e)
         {
             Dispose();
             Close();
@@ -535,8 +531,8 @@ namespace BrabeNor
                 sqlConnection.Open();
 
                 // Newest UsedBarcodes row by ID. An empty table leaves the label blank.
-                SqlCommand updateCommand = new SqlCommand("SELECT TOP 1 * FROM UsedBarcodes order by ID DESC ", sqlConnection);
-                SqlDataReader reader = updateCommand.ExecuteReader();
+                SqlCommand selectCommand = new SqlCommand("SELECT TOP 1 * FROM UsedBarcodes order by ID DESC ", sqlConnection);
+                SqlDataReader reader = selectCommand.ExecuteReader();
 
                 if (reader.Read())
                 {
@@ -555,8 +551,8 @@ namespace BrabeNor
             // read again for each row.
             List<LG_001_UNITBARCODE> barkodlar = new BllViewUnitBarcode().TumBarkodlar(-1);
 
-            long barkod = -1;
-            long ham = -1;
+            long lastBarcode = -1;
+            long lastHamBarcode = -1;
 
             using (SqlConnection sqlConnection = new SqlConnection(constr2))
             {
@@ -564,37 +560,37 @@ namespace BrabeNor
 
                 // Finds the newest issued code whose stored body begins with the typed prefix.
                 // Numbering continues from that body, so each prefix keeps its own sequence.
-                SqlCommand updateCommand = new SqlCommand("SELECT TOP 1 * FROM UsedBarcodes WHERE HamBarcode LIKE @HamBarcode + '%' order by ID DESC ", sqlConnection);
-                updateCommand.Parameters.AddWithValue("@HamBarcode", yeniBarkod);
-                SqlDataReader reader = updateCommand.ExecuteReader();
+                SqlCommand selectCommand = new SqlCommand("SELECT TOP 1 * FROM UsedBarcodes WHERE HamBarcode LIKE @HamBarcode + '%' order by ID DESC ", sqlConnection);
+                selectCommand.Parameters.AddWithValue("@HamBarcode", yeniBarkod);
+                SqlDataReader reader = selectCommand.ExecuteReader();
 
                 if (reader.Read())
                 {
-                    barkod = long.Parse(reader["Barcode"].ToString() ?? "-1");
-                    ham = long.Parse(reader["HamBarcode"].ToString() ?? "-1");
+                    lastBarcode = long.Parse(reader["Barcode"].ToString() ?? "-1");
+                    lastHamBarcode = long.Parse(reader["HamBarcode"].ToString() ?? "-1");
                 }
                 
             }
 
             // No earlier code exists for this prefix, so a fresh sequence starts from the prefix
             // itself.
-            if (ham == -1)
+            if (lastHamBarcode == -1)
             {
-                string x;
+                string bar;
                 if (yeniBarkod.Length < 13)
                 {
-                    x = yeniBarkod.ToString() + "000000000000";
+                    bar = yeniBarkod + "000000000000";
                 }
                 else
                 {
-                    x = yeniBarkod.ToString();
+                    bar = yeniBarkod;
                 }
 
                 // Only the first 11 characters are kept and a 1 is appended, so a fresh sequence
                 // starts at a body ending in 1. Example: prefix "869" becomes "869000000000000000"
                 // and the start body is 869000000001. The digits are read back from the text of
                 // this long, printed as 12 digits so that a leading zero stays.
-                long baslangicBarkod = long.Parse(x.ToString().Substring(0, 11) + "1");
+                long baslangicBarkod = long.Parse(bar.Substring(0, 11) + "1");
                 while (true)
                 {
 
@@ -610,45 +606,45 @@ namespace BrabeNor
 
                     // Indices 1, 3 … 11 are weighted 3 and indices 0, 2 … 10 are weighted 1, the
                     // same rule as CalculateEAN13Checksum.
-                    List<int> soldakiler = new List<int> { 1, 3, 5, 7, 9, 11 }; 
-                    List<int> sagdakiler = new List<int> { 0, 2, 4, 6, 8, 10 }; 
+                    List<int> ciftHaneler = new List<int> { 1, 3, 5, 7, 9, 11 }; 
+                    List<int> tekHaneler = new List<int> { 0, 2, 4, 6, 8, 10 }; 
 
-                    int soldakilerToplam = 0;
-                    int sagdakilerToplam = 0;
+                    int toplamCift = 0;
+                    int toplamTek = 0;
 
-                    for (int i = 0; i < soldakiler.Count; i++)
+                    for (int i = 0; i < ciftHaneler.Count; i++)
                     {
-                        char characterAtIndex = baslangicBarkod.ToString("D12").ElementAt(soldakiler[i]);
+                        char characterAtIndex = baslangicBarkod.ToString("D12").ElementAt(ciftHaneler[i]);
                         int d = int.Parse(characterAtIndex.ToString());
-                        soldakilerToplam += d;
+                        toplamCift += d;
                     }
 
-                    for (int i = 0; i < sagdakiler.Count; i++)
+                    for (int i = 0; i < tekHaneler.Count; i++)
                     {
-                        char characterAtIndex = baslangicBarkod.ToString("D12").ElementAt(sagdakiler[i]);
+                        char characterAtIndex = baslangicBarkod.ToString("D12").ElementAt(tekHaneler[i]);
                         int d = int.Parse(characterAtIndex.ToString());
-                        sagdakilerToplam += d;
+                        toplamTek += d;
                     }
 
 
-                    int ilk = (soldakilerToplam * 3) + sagdakilerToplam;
+                    int toplam = (toplamCift * 3) + toplamTek;
 
                     // The check digit is the gap to the next multiple of 10. Example for
                     // 869000000001: 7*3 + 17 = 38, rounded up to 40, so the check digit is 2 and
                     // the code is 8690000000012. A sum that is already a multiple of 10 gives 0.
-                    double bir = Math.Ceiling((double.Parse(ilk.ToString())) / 10) * 10;
-                    int kontrol = int.Parse(bir.ToString()) - (soldakilerToplam * 3 + sagdakilerToplam);
+                    double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
+                    int kontrol = (int)nearestMultipleOf10 - (toplamCift * 3 + toplamTek);
 
 
                     hamBarcode = baslangicBarkod;
 
 
-                    string barkodd = baslangicBarkod.ToString("D12") + "" + kontrol.ToString();
+                    string yeni = baslangicBarkod.ToString("D12") + kontrol.ToString();
                     // Each candidate is compared against every unit barcode loaded at the top of
                     // the method. A match sends the loop round again.
                     foreach (LG_001_UNITBARCODE brcd in barkodlar)
                     {
-                        if (barkodd.ToString() == brcd.BARCODE.ToString())
+                        if (yeni == brcd.BARCODE.ToString())
                         {
                             barkodVar = true;
                             break;
@@ -657,7 +653,7 @@ namespace BrabeNor
 
                     if (!barkodVar)
                     {
-                        return barkodd;
+                        return yeni;
                     }
 
                 }
@@ -671,58 +667,58 @@ namespace BrabeNor
                     // The body advances before every test, so the first candidate is one past the
                     // last recorded body, e.g. 869000000001 → 869000000002. Substring(0, 12) needs
                     // at least 12 digits.
-                    ham = ham + 1;
-                    string soldaki = ham.ToString("D12").Substring(0, 12);
+                    lastHamBarcode = lastHamBarcode + 1;
+                    string soldaki = lastHamBarcode.ToString("D12").Substring(0, 12);
 
 
 
-                    List<int> soldakiler = new List<int> { 1, 3, 5, 7, 9, 11 };
-                    List<int> sagdakiler = new List<int> { 0, 2, 4, 6, 8, 10 };
+                    List<int> ciftHaneler = new List<int> { 1, 3, 5, 7, 9, 11 };
+                    List<int> tekHaneler = new List<int> { 0, 2, 4, 6, 8, 10 };
 
-                    int soldakilerToplam = 0;
-                    int sagdakilerToplam = 0;
+                    int toplamCift = 0;
+                    int toplamTek = 0;
 
-                    for (int i = 0; i < soldakiler.Count; i++)
+                    for (int i = 0; i < ciftHaneler.Count; i++)
                     {
-                        char characterAtIndex = soldaki.ElementAt(soldakiler[i]);
+                        char characterAtIndex = soldaki.ElementAt(ciftHaneler[i]);
                         int d = int.Parse(characterAtIndex.ToString());
 
 
-                        soldakilerToplam += d;
+                        toplamCift += d;
 
 
                     }
 
-                    for (int i = 0; i < sagdakiler.Count; i++)
+                    for (int i = 0; i < tekHaneler.Count; i++)
                     {
-                        char characterAtIndex = soldaki.ElementAt(sagdakiler[i]);
+                        char characterAtIndex = soldaki.ElementAt(tekHaneler[i]);
                         int d = int.Parse(characterAtIndex.ToString());
 
-                        sagdakilerToplam += d;
+                        toplamTek += d;
                     }
 
 
 
-                    int ilk = (soldakilerToplam * 3) + sagdakilerToplam;
+                    int toplam = (toplamCift * 3) + toplamTek;
 
-                    double bir = Math.Ceiling((double.Parse(ilk.ToString())) / 10) * 10;
+                    double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
 
-                    int kontrol = int.Parse(bir.ToString()) - (soldakilerToplam * 3 + sagdakilerToplam);
+                    int kontrol = (int)nearestMultipleOf10 - (toplamCift * 3 + toplamTek);
 
 
 
                     hamBarcode = long.Parse(soldaki);
-                    string barkodd = soldaki + "" + kontrol.ToString();
+                    string yeni = soldaki + kontrol.ToString();
 
 
                     // A candidate equal to the last issued code is passed over, as well as those
                     // already in the unit barcode list.
-                    if (barkod.ToString() != barkodd)
+                    if (lastBarcode.ToString() != yeni)
                     {
                         bool barkodMevcut = false;
                         foreach (LG_001_UNITBARCODE brcd in barkodlar)
                         {
-                            if (barkodd.ToString() == brcd.BARCODE.ToString())
+                            if (yeni == brcd.BARCODE.ToString())
                             {
                                 barkodMevcut = true;
                                 break;
@@ -731,7 +727,7 @@ namespace BrabeNor
 
                         if (!barkodMevcut)
                         {
-                            return barkodd;
+                            return yeni;
                         }
                     }
                 }
@@ -770,7 +766,7 @@ namespace BrabeNor
                         int itemLogicalref = int.Parse(gridActive.GetRowCellValue(row, "ITEM_LOGICALREF").ToString());
                         int usLogicalref = int.Parse(gridActive.GetRowCellValue(row, "US_LOGICALREF").ToString());
                         int iuLogicalref = int.Parse(gridActive.GetRowCellValue(row, "IU_LOGICALREF").ToString());
-                        int varL = int.Parse(gridActive.GetRowCellValue(row, "VARIANTREF").ToString());
+                        int variantRef = int.Parse(gridActive.GetRowCellValue(row, "VARIANTREF").ToString());
 
                         // createEan13 also sets the hamBarcode field, which the next line stores,
                         // so these two calls must stay together and in this order.
@@ -782,7 +778,7 @@ namespace BrabeNor
                         // for the prefix and continues from it. Without this insert the next row
                         // would start from the same point. If the procedure then throws, this
                         // record stays and the catch below stops the remaining rows.
-                        CreateEan13Barcode(Ean13Barcode, hamBarcode);
+                        KullanilanBarkodaKaydet(Ean13Barcode, hamBarcode);
 
 
 
@@ -795,7 +791,7 @@ namespace BrabeNor
                             command.CommandType = CommandType.StoredProcedure;
                             command.Parameters.AddWithValue("@ID", logicalref);
                             command.Parameters.AddWithValue("@CARDREF", itemLogicalref);
-                            command.Parameters.AddWithValue("@VARIANTREF", varL);
+                            command.Parameters.AddWithValue("@VARIANTREF", variantRef);
                             command.Parameters.AddWithValue("@UNITLINEREF", usLogicalref);
                             command.Parameters.AddWithValue("@ITMUNITAREF", iuLogicalref);
                             command.Parameters.AddWithValue("@BARCODE", Ean13Barcode);
@@ -821,7 +817,7 @@ namespace BrabeNor
                 MessageBox.Show("Geçersiz barkod değeri", "RalleNex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
-        private long CreateEan13Barcode(string ean13Barcode, long hamBarkod)
+        private long KullanilanBarkodaKaydet(string ean13Barcode, long hamBarkod)
         {
             using (SqlConnection sqlConnection = new SqlConnection(constr2))
             {
@@ -876,8 +872,8 @@ namespace BrabeNor
 
         void datafill()
         {
-            List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> item = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().BarkodluUrunlerTopluListe(RalleNex.Properties.Settings.Default.client).ToList();
-            gridControl1.DataSource = item;
+            List<MELVEREX.Model.BRC_001_01_ITEM_BARCODE_VARIANT> list = new LandeRia.Business.View.BllViewUrunBarkodVaryantlı().BarkodluUrunlerTopluListe(RalleNex.Properties.Settings.Default.client).ToList();
+            gridControl1.DataSource = list;
         }
         void ListeMod()
         {

@@ -267,8 +267,8 @@ namespace BrabeNor
             this.Controls.Add(this.groupControl1);
             this.Name = "frmUrunBarkodToplu";
             this.Text = "Barkod Atama";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmUrunler_FormClosed);
-            this.Load += new System.EventHandler(this.frmUrunler_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmUrunBarkodVaryantlı_FormClosed);
+            this.Load += new System.EventHandler(this.frmUrunBarkodVaryantlı_Load);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtVerisayısı.Properties)).EndInit();

@@ -382,19 +382,19 @@ namespace BrabeNor
             int count = 0;
             foreach (Page page in pages)
             {
-                Button lnkPage = new Button();
+                Button btnPage = new Button();
                 // FlowLayoutPanel arranges its children itself, so this Location does not decide
                 // where the button appears.
-                lnkPage.Location = new System.Drawing.Point((38 * count), 5);
-                lnkPage.Size = new System.Drawing.Size(45, 30);
+                btnPage.Location = new System.Drawing.Point((38 * count), 5);
+                btnPage.Size = new System.Drawing.Size(45, 30);
                 // Page_Click parses Name back into the page number, so Name must hold the numeric
                 // Value and never the caption.
-                lnkPage.Name = page.Value;
-                lnkPage.Text = page.Text;
-                lnkPage.Enabled = !page.Selected;
-                lnkPage.Font = new System.Drawing.Font("Corbel", 12);
-                lnkPage.Click += new EventHandler(Page_Click);
-                flowLayoutPanel1.Controls.Add(lnkPage);
+                btnPage.Name = page.Value;
+                btnPage.Text = page.Text;
+                btnPage.Enabled = !page.Selected;
+                btnPage.Font = new System.Drawing.Font("Corbel", 12);
+                btnPage.Click += new EventHandler(Page_Click);
+                flowLayoutPanel1.Controls.Add(btnPage);
                 count++;
             }
             // Stored last so that refresh and page-size changes rebind the page that was just
@@ -438,7 +438,6 @@ namespace BrabeNor
             DevExpress.XtraReports.UserDesigner.XRDesignPanel panel = (sender as System.ComponentModel.Design.IDesignerHost)
        .GetService(typeof(DevExpress.XtraReports.UserDesigner.XRDesignPanel)) as DevExpress.XtraReports.UserDesigner.XRDesignPanel;
 
-            _ = panel.Report;
             panel.FileName = "BarkodTasarımı";
             panel.ReportState = DevExpress.XtraReports.UserDesigner.ReportState.None;
         }
