@@ -584,7 +584,7 @@ namespace BrabeNor
                     // The next multiple of 10 is 20, which makes the check digit 7 and the code
                     // 1230000000017. A total already divisible by 10 gives 0, so fark is always
                     // one digit and the code has 13 characters.
-                    int fark = (int)nearestMultipleOf10 - ((toplamCift * 3) + toplamTek);
+                    int fark = (int)nearestMultipleOf10 - toplam;
 
                     hamBarcode = baslangicBarkod;
                     yeni = baslangicBarkod.ToString("D12") + fark.ToString();
@@ -643,7 +643,7 @@ namespace BrabeNor
 
                     // 5. Bu toplama yakın en yakın 10'un katı olan sayıyı ekle
                     double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
-                    int fark = (int)nearestMultipleOf10 - ((toplamCift * 3) + toplamTek);
+                    int fark = (int)nearestMultipleOf10 - toplam;
 
                     hamBarcode = long.Parse(bar);
                     yeni = bar + fark.ToString();

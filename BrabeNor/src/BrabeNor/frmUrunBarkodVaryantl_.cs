@@ -633,7 +633,7 @@ namespace BrabeNor
                     // 869000000001: 7*3 + 17 = 38, rounded up to 40, so the check digit is 2 and
                     // the code is 8690000000012. A sum that is already a multiple of 10 gives 0.
                     double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
-                    int kontrol = (int)nearestMultipleOf10 - (toplamCift * 3 + toplamTek);
+                    int kontrol = (int)nearestMultipleOf10 - toplam;
 
 
                     hamBarcode = baslangicBarkod;
@@ -703,7 +703,7 @@ namespace BrabeNor
 
                     double nearestMultipleOf10 = Math.Ceiling(toplam / 10.0) * 10;
 
-                    int kontrol = (int)nearestMultipleOf10 - (toplamCift * 3 + toplamTek);
+                    int kontrol = (int)nearestMultipleOf10 - toplam;
 
 
 

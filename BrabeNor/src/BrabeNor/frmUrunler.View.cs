@@ -485,7 +485,7 @@ namespace BrabeNor
         {
             // Lists .repx and .prn files from the Design\Tüp folder under the application
             // directory.
-            var files = BrabeNor.Class.EnumClass.GetFilesByExtensions(Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "\\\\RalleNex\\\\Design\\\\Tüp"), ".repx", ".prn");
+            var files = BrabeNor.Class.EnumClass.GetFilesByExtensions(Directory.CreateDirectory(programKlasoru + "\\\\RalleNex\\\\Design\\\\Tüp"), ".repx", ".prn");
             cbTasarim.DisplayMember = "Name";
             cbTasarim.ValueMember = "FullName";
             cbTasarim.DataSource = files.ToList();

@@ -474,7 +474,7 @@ namespace BrabeNor
         /// </summary>
         public void HizliYazdirma(List<BRC_001_01_TUP_KIMLIK_KARTI> tupListesi,string gelenTasarim,int miktar,string Yazıcı, bool update=false)
         {
-            string path = AppDomain.CurrentDomain.BaseDirectory + @"\\Logs";
+            string path = programKlasoru + @"\\Logs";
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);

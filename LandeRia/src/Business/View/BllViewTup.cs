@@ -83,10 +83,8 @@ namespace LandeRia.Business.View
 
             db.Database.CommandTimeout = 0;
 
-            List<BRC_001_01_TUP_KIMLIK_KARTI> modelList;
-
             var sonuc = db.Database.SqlQuery<BRC_001_01_TUP_KIMLIK_KARTI>("BRC_TABLE_VIEW_SEARCH  @TABLENAME, @SEARCHSTRING", new SqlParameter("@TABLENAME", "BRC_" + BaseRepository.firmaConfig.FirmaNo + "_" + BaseRepository.firmaConfig.DonemNo + "_TUP_KIMLIK_KARTI"),  new SqlParameter("@SEARCHSTRING", aranan));
-            modelList = sonuc.AsParallel().ToList();
+            var modelList = sonuc.AsParallel().ToList();
 
             db.Database.CommandTimeout = 600; // normal time
 
